@@ -398,7 +398,6 @@ public class AICavalo : MonoBehaviour {
 			cavalo.startTimer = Time.time;
 			cavalo.raceSeconds +=  cavalo.LastSeconds;
 		}
-		cavalo.lastSeconds = cavalo.LastSeconds;
 		
 		cavalo.currentLap++;
 		

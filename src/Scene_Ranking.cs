@@ -47,7 +47,7 @@ public class Scene_Ranking : MonoBehaviour
 		}
 		// Sorted in ascending order of points; OnGUI walks the list from the end so the highest
 		// score is shown as rank 1.
-		arCavalos.Sort(Compare);
+		arCavalos.Sort((x, y) => Compare(x as HorseData, y as HorseData));
 	}
 	
 	public virtual void OnGUI()
