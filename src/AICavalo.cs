@@ -210,9 +210,9 @@ public class AICavalo : MonoBehaviour {
 				if(push > pushMax)
 					push = pushMax;
 				
-				// This reduces to push*0.9*staminaMax + push*60*staminaCorrent + 2 or 3. At push
-				// 28 and full stamina that is 1707, or about 1536 after the 0.9 scale.
-				speed = (push * 0.6f  *(((staminaMax/100)*10)*15)) + (push * 0.4f * (((staminaCorrent/10)*100)*15))  + Random.Range(2, 4); 
+				// This reduces to push*0.9*staminaMax + push*0.6*staminaCorrent + 2 or 3. At push
+				// 28 and full stamina that is about 44, or 40 after the 0.9 scale.
+				speed = (push * 0.6f  *(((staminaMax/100)*10)*15)) + (push * 0.4f * (((staminaCorrent/100)*10)*15))  + Random.Range(2, 4); 
 				
 				speed*=0.9f;
 				

@@ -25,6 +25,7 @@ namespace UnityEngine
 		static readonly List<Object> toDestroy = new List<Object>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<Routine> invokes = new List<Routine>();
+		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static bool loading;
 		static string pendingLevel;
 
@@ -178,25 +179,25 @@ namespace UnityEngine
 		/// <summary>Calls a script's method by name, as Unity sends its messages; false when it has none.</summary>
 		internal static bool Call(object target, string method, object arg)
 		{
-			for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			MethodInfo m;
+			string key = target.GetType().FullName + "." + method;
+			if (!methods.TryGetValue(key, out m))
+				for (Type t = target.GetType(); m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+					methods[key] = m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= 1);
+			if (m == null) return false;
+			object result;
+			try
 			{
-				MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= 1);
-				if (m == null) continue;
-				object result;
-				try
-				{
-					result = m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { arg });
-				}
-				catch (TargetInvocationException e)
-				{
-					System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-					throw;
-				}
-				if (result is IEnumerator) StartCoroutine((MonoBehaviour)target, (IEnumerator)result);
-				return true;
+				result = m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { arg });
 			}
-			return false;
+			catch (TargetInvocationException e)
+			{
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				throw;
+			}
+			if (result is IEnumerator) StartCoroutine((MonoBehaviour)target, (IEnumerator)result);
+			return true;
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)

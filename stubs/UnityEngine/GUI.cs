@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
-	public class GUIStyle { public Font font; }
+	public class GUIStyle { public string name = ""; public Font font; }
 	public class GUISkin : Object { }
 
 	public static class GUI
@@ -55,16 +55,21 @@ namespace UnityEngine
 
 		static string Name(Texture t) { return t == null ? "" : t.name; }
 
+		/// <summary>"caption#2" names the second button of the pass with that caption.</summary>
 		static bool Pressed(string kind, Rect r, string text)
 		{
 			Record(kind, r, text);
-			if (press == null || (text ?? "").Trim() != press.Trim()) return false;
+			if (press == null) return false;
+			string[] p = press.Split('#');
+			int nth = p.Length > 1 ? int.Parse(p[1]) : 1;
+			if ((text ?? "").Trim() != p[0].Trim() || drawing.Count(i => i.kind == "Button" && i.text.Trim() == p[0].Trim()) != nth) return false;
 			press = null;
 			return true;
 		}
 
 		public static bool Button(Rect r, string text) { return Pressed("Button", r, text); }
-		public static bool Button(Rect r, string text, GUIStyle style) { return Pressed("Button", r, text); }
+		/// <summary>A button with no caption is known by its style's name, as its art would show it.</summary>
+		public static bool Button(Rect r, string text, GUIStyle style) { return Pressed("Button", r, string.IsNullOrEmpty(text) && style != null ? style.name : text); }
 		public static bool Button(Rect r, Texture image) { return Pressed("Button", r, Name(image)); }
 		public static bool Button(Rect r, Texture image, GUIStyle style) { return Pressed("Button", r, Name(image)); }
 		public static bool RepeatButton(Rect r, Texture image) { return Pressed("Button", r, Name(image)) || held.Contains(Name(image)); }
