@@ -25,10 +25,11 @@ public class Session
 		GameDataTorneio.Instance = null;
 		GameNetwork.Instance = null;
 		SoundToScenes.AudioBegin = false;
-		Network.peerType = NetworkPeerType.Server;
+		AdService.Reset();
 		Application.persistentDataPath = dataFolder;
 		Directory.CreateDirectory(dataFolder);
 		Engine.Scenes = Scenes.Find;
+		Engine.SceneLoaded = name => Lobby("OnNetworkLoadedLevel", null);
 		Engine.LoadLevel(firstScene);
 	}
 
@@ -109,6 +110,25 @@ public class Session
 		Input.Axes["Horizontal"] = Input.Axes["Vertical"] = 0;
 	}
 
+	NetworkPlayer remote;
+
+	/// <summary>What the network lobby does in a multiplayer race: tells the spawner that the level
+	/// loaded, and that a player left.</summary>
+	void Lobby(string message, object value)
+	{
+		if (GameData.Instance == null || GameData.Instance.fluxoEstado != 2) return;
+		foreach (NetWorkInstantiate spawner in Engine.SceneObjects.Select(o => o.GetComponent<NetWorkInstantiate>()).Where(s => s != null).ToList())
+			spawner.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+	}
+
+	/// <summary>The remote peer joins the multiplayer race, or leaves it.</summary>
+	public void Peer(bool join)
+	{
+		if (join) remote = Network.AddRemotePeer(new Vector3(424, Scenes.Route[0].y, -5));
+		else Lobby("OnPlayerDisconnected", remote);
+		Frames(1);
+	}
+
 	public void Type(string text)
 	{
 		GUI.Type(text);
@@ -130,12 +150,15 @@ public class Session
 			case "type": Type(arg); break;
 			case "frames": Frames(int.Parse(arg)); break;
 			case "ride": Ride(int.Parse(arg)); break;
+			case "peer": Peer(arg == "join"); break;
 			case "axis":
 				string[] p = arg.Split(' ');
 				Input.Axes[p[0]] = float.Parse(p[1], CultureInfo.InvariantCulture);
 				break;
 			case "hold": GUI.Hold(arg, true); break;
 			case "release": GUI.Hold(arg, false); break;
+			case "level": Application.LoadLevel(arg); Settle(); break;
+			case "gizmos": Engine.DrawGizmos(); Output.WriteLine("  gizmos: " + Gizmos.Drawn.Count + " drawn"); break;
 			case "quit": Application.Quit(); break;
 			default: done = false; break;
 		}

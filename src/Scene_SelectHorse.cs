@@ -191,6 +191,7 @@ public class Scene_SelectHorse : MonoBehaviour
  	   {
 	   		GameData.Instance.eventoSel = new EventoData();
 	   	    GameData.Instance.eventoSel.createMultiPlayer(hd);
+	   	    GameNetwork.GetInstance().cavaloPlayer = hd;
   	       Application.LoadLevel("Scene_pista01");
  	   }
     }        

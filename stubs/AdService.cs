@@ -13,6 +13,7 @@ public static class AdService
 	public static event Action<string> AdShown;
 
 	public static void Start() { Started = true; }
+	public static void Reset() { Cached.Clear(); Shown.Clear(); Started = false; }
 	public static void Cache(string location) { Cached.Add(location); }
 	public static bool HasCached(string location) { return Cached.Contains(location); }
 

@@ -16,6 +16,8 @@ namespace UnityEngine
 	{
 		/// <summary>Set by the host: the builder of the named scene, or null when the build lacks it.</summary>
 		public static Func<string, Action> Scenes = name => null;
+		/// <summary>Set by the host: told each level that has loaded and woken.</summary>
+		public static Action<string> SceneLoaded = name => { };
 		public static string CurrentScene { get; private set; }
 		public static readonly List<string> Log = new List<string>();
 		public static readonly List<string> LevelsRequested = new List<string>();
@@ -42,6 +44,8 @@ namespace UnityEngine
 			GUI.Reset();
 			Gizmos.Drawn.Clear();
 			Resources.Clear();
+			Network.Reset();
+			Social.Reset();
 		}
 
 		public static IEnumerable<GameObject> SceneObjects { get { return objects.Where(o => !o.destroyed); } }
@@ -65,6 +69,7 @@ namespace UnityEngine
 			build();
 			loading = false;
 			Wake();
+			SceneLoaded(name);
 		}
 
 		/// <summary>One frame of Unity's player loop; a level asked for during the frame loads at its end.</summary>
@@ -86,6 +91,13 @@ namespace UnityEngine
 			string level = pendingLevel;
 			pendingLevel = null;
 			if (level != null) LoadLevel(level);
+		}
+
+		/// <summary>What the editor does to show the scene's gizmos: OnDrawGizmos on every script.</summary>
+		public static void DrawGizmos()
+		{
+			Gizmos.Drawn.Clear();
+			foreach (MonoBehaviour b in Running()) Call(b, "OnDrawGizmos", null);
 		}
 
 		internal static void RequestLevel(string name) { LevelsRequested.Add(name); pendingLevel = name; }
@@ -193,8 +205,9 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				throw;
+				// Unity logs an exception thrown by a script's message and goes on with the frame.
+				Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace);
+				return true;
 			}
 			if (result is IEnumerator) StartCoroutine((MonoBehaviour)target, (IEnumerator)result);
 			return true;

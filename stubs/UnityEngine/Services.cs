@@ -40,6 +40,8 @@ namespace UnityEngine
 		}
 
 		public static void ShowAchievementsUI() { Debug.Log("Achievements: " + string.Join(", ", Achievements)); }
+
+		internal static void Reset() { localUser = new LocalUser(); Scores.Clear(); Achievements.Clear(); }
 	}
 
 	public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
@@ -98,6 +100,8 @@ namespace UnityEngine
 		}
 
 		public static void RemoveRPCs(NetworkPlayer owner, int group) { }
+
+		internal static void Reset() { peerType = NetworkPeerType.Server; instantiated.Clear(); }
 
 		public static void DestroyPlayerObjects(NetworkPlayer owner)
 		{
