@@ -17,6 +17,7 @@ namespace UnityEngine
 		{
 			public string kind, text;
 			public Rect rect;
+			public Color color;
 			public override string ToString() { return kind + ": " + text; }
 		}
 
@@ -49,7 +50,7 @@ namespace UnityEngine
 		{
 			Vector2 o = offsets.Count > 0 ? offsets.Peek() : Vector2.zero;
 			Rect screen = new Rect(r.x + o.x, r.y + o.y, r.width, r.height);
-			drawing.Add(new Item { kind = kind, text = text ?? "", rect = screen });
+			drawing.Add(new Item { kind = kind, text = text ?? "", rect = screen, color = contentColor });
 			return screen;
 		}
 
