@@ -8,12 +8,11 @@ public static class AdService
 {
 	public static readonly HashSet<string> Cached = new HashSet<string>();
 	public static readonly List<string> Shown = new List<string>();
-	public static bool Started { get; private set; }
 	public static bool ImpressionsUseActivities;
 	public static event Action<string> AdShown;
 
-	public static void Start() { Started = true; }
-	public static void Reset() { Cached.Clear(); Shown.Clear(); Started = false; }
+	public static void Start() { Debug.Log("Ads started"); }
+	public static void Reset() { Cached.Clear(); Shown.Clear(); }
 	public static void Cache(string location) { Cached.Add(location); }
 	public static bool HasCached(string location) { return Cached.Contains(location); }
 

@@ -27,6 +27,9 @@ public class RaceTests : Play
 		for (int i = 0; i < 60 && !s.Shows("+1 Point. Select the attribute"); i++) s.Ride(100);
 		Assert.Equal(2, GameData.Instance.eventoSel.ordemChegada.length);
 		Assert.True(GameObject.Find("Aplausos").GetComponent<Aplausos>().played);
+		Transform view = GameObject.Find("HorsePlayerRT/ViewTarget").transform;
+		Assert.InRange(Vector3.Distance(Find<SmoothFollow>().transform.position, view.position), 10, 15);
+		Assert.Equal(view.position.ToString(), Find<FollowTransform>().transform.position.ToString());
 		Assert.False(GameObject.Find("Gate"));
 		Do(s, "press Push");
 		Assert.Equal(1, PlayerPrefs.GetInt("pushplus1"));

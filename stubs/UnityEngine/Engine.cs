@@ -322,7 +322,6 @@ namespace UnityEngine
 			set { dataFolder = value; PlayerPrefs.Forget(); }
 		}
 		public static string dataPath { get { return Path.Combine(Directory.GetCurrentDirectory(), "Data"); } }
-		public static string loadedLevelName { get { return Engine.CurrentScene; } }
 
 		public static void LoadLevel(string name) { Engine.RequestLevel(name); }
 		public static void OpenURL(string url) { OpenedURLs.Add(url); }
@@ -360,7 +359,6 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
 		public static void SetInt(string key, int value) { Values[key] = value; }
 		public static void SetFloat(string key, float value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value ?? ""; }
