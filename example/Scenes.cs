@@ -166,18 +166,21 @@ public static class Scenes
 		screen.GetType().GetField("horseWoman").SetValue(screen, HorseModel("horseWoman"));
 	}
 
-	/// <summary>The track: a loop run clockwise from the start line, with a bend out to the far left
-	/// before the home straight; the finish marker CubeEnd sits by the start.</summary>
+	/// <summary>The track: a long loop run anticlockwise from the start line, up the near side, back
+	/// down the far side and through a short bend into the home straight; the finish marker CubeEnd
+	/// sits by the start. The first two points lie by the start line: on their first lap the AI
+	/// horses aim at those two level with themselves, so they pass them at once.</summary>
 	public static readonly Vector3[] Route =
 	{
-		new Vector3(454, Y, 60), new Vector3(454, Y, 150), new Vector3(800, Y, 150), new Vector3(800, Y, -300),
-		new Vector3(0, Y, -300), new Vector3(0, Y, -150), new Vector3(454, Y, -150),
+		new Vector3(454, Y, 30), new Vector3(454, Y, 60), new Vector3(454, Y, 1200), new Vector3(100, Y, 1200),
+		new Vector3(100, Y, -150), new Vector3(454, Y, -150),
 	};
 	const float Y = -5.791538f;
 
 	static void Race()
 	{
 		Script<SmoothFollow>("Main Camera").gameObject.AddComponent<Camera>();
+		Script<SoundPause>();
 		if (GameData.Instance.fluxoEstado == 2)
 		{
 			GameObject horse = RaceHorse<horseNet>("Horse", false);
@@ -187,7 +190,7 @@ public static class Scenes
 			Script<NetWorkInstantiate>().Horse = horse.transform;
 			return;
 		}
-		GameObject waypoints = new GameObject("Waypoints");
+		GameObject waypoints = new GameObject("Waypoints", typeof(DrawWaypointGizmos_Script));
 		for (int i = 0; i < Route.Length; i++) Child(waypoints, "Waypoint" + i).transform.position = Route[i];
 		new GameObject("CubeEnd").transform.position = new Vector3(430, Y, -10);
 		Script<ControleHorses>();

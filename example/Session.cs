@@ -158,11 +158,12 @@ public class Session
 			case "hold": GUI.Hold(arg, true); break;
 			case "release": GUI.Hold(arg, false); break;
 			case "level": Application.LoadLevel(arg); Settle(); break;
-			case "gizmos": Engine.DrawGizmos(); Output.WriteLine("  gizmos: " + Gizmos.Drawn.Count + " drawn"); break;
+			case "gizmos": Engine.DrawGizmos(); break;
 			case "quit": Application.Quit(); break;
 			default: done = false; break;
 		}
 		Output.WriteLine("> " + line + (done ? "" : "   (not done: nothing on screen answers it)"));
+		if (verb == "gizmos") Output.WriteLine("  gizmos: " + Gizmos.Drawn.Count + " drawn");
 		Report();
 		return done;
 	}
@@ -173,6 +174,8 @@ public class Session
 		Output.WriteLine("== " + Scene);
 		foreach (GUI.Item item in GUI.Drawn.Where(i => i.kind != "Texture" && i.text.Trim() != ""))
 			Output.WriteLine(item.kind == "Button" ? "  [" + item.text.Trim() + "]" : item.kind == "Box" ? "  | " + item.text + " |" : "  " + item.text);
+		GameObject player = GameObject.Find("HorsePlayerRT");
+		if (player != null) Output.WriteLine("  horse at " + player.transform.position + ", heading " + Math.Round(player.transform.eulerAngles.y));
 		foreach (string log in Engine.Log.Skip(logShown)) Output.WriteLine("  log: " + log);
 		foreach (string url in Application.OpenedURLs.Skip(urlShown)) Output.WriteLine("  url: " + url);
 		foreach (string level in Engine.LevelsRequested.Skip(levelShown)) Output.WriteLine("  level: " + level);

@@ -261,9 +261,9 @@ public class EventoData {
 						}
 					}
 					
-					// Tournament round points by place; eighth place and below keep the previous
-					// pontosRodada value.
+					// Tournament round points by place; eighth place and below score 0.
 					if(tipo == 3) { // pontos do grupo
+						horseRace.pontosRodada = 0;
 						if(i == 0)	horseRace.pontosRodada = 16;
 						if(i == 1)	horseRace.pontosRodada = 12;
 						if(i == 2)	horseRace.pontosRodada = 8;
@@ -287,6 +287,7 @@ public class EventoData {
 					if(GameDataTorneio.GetInstance().rodadaCorrente < 9)
 						GameDataTorneio.GetInstance().rodadaCorrente ++;
 					GameDataTorneio.GetInstance().Save();
+					GameDataTorneio.GetInstance().GetPosicoes();
 				}
 				
 				// Saved once after all horses are scored so points, prizes and cash persist

@@ -145,7 +145,7 @@ public class GameDataTorneio{
 	/// Ranks player and AI horses by tournament points, highest first, into cavalosOrdemPos and
 	/// sets each posicaoTorneio starting at 1.
 	/// </summary>
-	protected virtual void GetPosicoes (){
+	public virtual void GetPosicoes (){
 		if (cavaloPlayer==null) return;
 		if (cavalosAi==null) return;
 				

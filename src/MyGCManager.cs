@@ -1,9 +1,9 @@
-using System.Collections.Generic;
+using System;
 using UnityEngine;
 
 /// <summary>
 /// Sign-in, score report, leaderboard and achievements over UnityEngine.Social. Achievements queued
-/// by any screen wait until UnlockAchievements sends them.
+/// by any screen wait in PlayerPrefs, across runs, until UnlockAchievements sends them.
 /// </summary>
 public class MyGCManager {
 	
@@ -11,7 +11,7 @@ public class MyGCManager {
 	public string autenticacaoMsg = "Signing in...";
 	public bool showBtnReportScore = false;
 	
-	private static List<int> achievementsToSend = new List<int>();
+	private const string ACHIEVEMENTS_TO_SEND = "achievementsToSend";
 	
 	public virtual void Init() {
 		autenticado = isSignedIn();
@@ -37,13 +37,15 @@ public class MyGCManager {
 	}
 	
 	public virtual void SetAchievementToSend(int aId) {
-		achievementsToSend.Add(aId);
+		PlayerPrefs.SetString(ACHIEVEMENTS_TO_SEND, PlayerPrefs.GetString(ACHIEVEMENTS_TO_SEND) + aId + ",");
+		PlayerPrefs.Save();
 	}
 	
 	public virtual void UnlockAchievements() {
-		foreach (int id in achievementsToSend)
+		foreach (string id in PlayerPrefs.GetString(ACHIEVEMENTS_TO_SEND).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
 			Social.ReportProgress("grp.achievement" + id, 100.0, success => {});
-		achievementsToSend.Clear();
+		PlayerPrefs.DeleteKey(ACHIEVEMENTS_TO_SEND);
+		PlayerPrefs.Save();
 	}
 	
 	public virtual void showAchievements() {

@@ -103,9 +103,10 @@ public class Scene_Menu : MonoBehaviour
 			Application.LoadLevel("Scene_SelectHorse");
 		}
 		// The && short-circuits, so the button is neither drawn nor clickable until the player has
-		// 20 races; clicking it does nothing.
+		// 20 races; clicking it opens the game's store page.
 		if (GameData.Instance.userData.playerData.corridas >= 20 && GUI.Button(new Rect((Screen.width / 10) * 1.1f, (Screen.height / 10) * 6.4f, (Screen.width / 10) * 4f, (Screen.height / 10) * 1f), "Rate this App"))
 		{
+			Application.OpenURL(GameUtil.GetFullUrl());
 		}
 	}
 	

@@ -79,17 +79,21 @@ public class Scene_MenuOk : MonoBehaviour
 	
 	public virtual void ShowLeaderboard()
 	{
+		new MyGCManager().showLeaderboards();
 	}
 	
 	public virtual void RateApp()
 	{
 		if (!gtRate.enabled)
 		{
+			return;
 		}
+		Application.OpenURL(GameUtil.GetFullUrl());
 	}
 	
 	public virtual void OthersApp()
 	{
+		Application.LoadLevel("Scene_Others");
 	}
 	
 	public virtual void Main()

@@ -325,9 +325,10 @@ public class horse : MonoBehaviour
     			vdtAcc = 60 * Input.acceleration.x; //acelerometro :(
     		else if (SystemInfo.deviceType == DeviceType.Desktop)
     			vdtAcc = Input.GetAxis("Horizontal") * 30;
-    		// This assignment overwrites any turn built up by TurnLeft/TurnRight in the previous
-    		// OnGUI, because vdt is reset from vdtAcc every frame.
-    		vdt = vdtAcc;
+    		// The tilt, and the horizontal axis while it is held, set the turn; otherwise the turn
+    		// built up by TurnLeft/TurnRight in OnGUI stays and eases back below.
+    		if (vdtAcc != 0 || (SystemInfo.deviceType != DeviceType.Desktop && usaACC == 1))
+    			vdt = vdtAcc;
 		
     		// Speed is a weighted mix: 60% of push scaled by the stamina ceiling and 40% scaled by
     		// current stamina, plus 2. Example: push 25, staminaMax 1, staminaCorrent 1 gives

@@ -145,6 +145,21 @@ public class GameRulesTests : Play
 		Assert.Equal(2, round.voltas);
 		Assert.Equal(80, round.premio);
 
+		HorseData player = tour.cavaloPlayer;
+		round.cavaloPlayer = player;
+		player.posicao = -1;
+		round.CavaloEnd(player);
+		for (int i = 0; i < 6; i++) round.CavaloEnd(round.cavalos[i] as HorseData);
+		Assert.Equal(28, player.pontosTorneio);
+		Assert.Same(player, tour.cavalosOrdemPos[0]);
+		round = tour.GetNextEvento();
+		round.cavaloPlayer = player;
+		player.posicao = -1;
+		for (int i = 0; i < 7; i++) round.CavaloEnd(round.cavalos[i] as HorseData);
+		Assert.Same(player, round.ordemChegada[7]);
+		Assert.Equal(0, player.pontosRodada);
+		Assert.Equal(28, player.pontosTorneio);
+
 		Player.SellHorse(data.GetHorseById(2));
 		Assert.False(GameDataTorneio.GetInstance().Load());
 		Assert.True(tour.DeleteCurrent());

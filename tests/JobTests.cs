@@ -48,8 +48,9 @@ public class JobTests : Play
 	[Fact]
 	public void FarmLeaderboardMusicAdsAndQuit()
 	{
-		Session s = NewPlayer();
+		NewPlayer();
 		new MyGCManager().SetAchievementToSend(2);
+		Session s = NewPlayer();
 		Do(s, "press Leaderboard", "press Achievements", "press Show Leaderboard");
 		Assert.Contains("grp.achievement2", Social.Achievements);
 		Assert.Contains(Engine.Log, l => l.StartsWith("Achievements: ") && l.Contains("grp.achievement2"));
@@ -96,11 +97,16 @@ public class JobTests : Play
 			Do(s, "level Scene_MenuOk", "tap " + taps[i, 0]);
 			Assert.Equal(taps[i, 1], s.Scene);
 		}
-		Do(s, "level Scene_MenuOk");
-		Assert.False(Find<Scene_MenuOk>().gtRate.enabled);
+		Do(s, "level Scene_MenuOk", "tap ShowLeaderboard", "tap RateApp");
+		Assert.Contains(Engine.Log, l => l.StartsWith("Leaderboard: "));
+		Assert.Empty(Application.OpenedURLs);
+		Do(s, "tap OthersApp");
+		Assert.Equal("Scene_Others", s.Scene);
 		Player.corridas = 15;
-		Do(s, "level Scene_MenuOk");
-		Assert.True(Find<Scene_MenuOk>().gtRate.enabled);
+		Do(s, "level Scene_MenuOk", "tap RateApp");
+		Player.corridas = 20;
+		Do(s, "level Scene_Menu", "press Rate this App");
+		Assert.Equal(new[] { GameUtil.GetFullUrl(), GameUtil.GetFullUrl() }, Application.OpenedURLs);
 	}
 
 	[Fact]
@@ -320,13 +326,10 @@ public class JobTests : Play
 	[Fact]
 	public void GizmosDrawThePathsAndWaypoints()
 	{
-		Session s = NewPlayer();
-		Engine.DrawGizmos();
+		Session s = Owner();
+		Do(s, "gizmos");
 		Assert.Equal(41, Gizmos.Drawn.Count);
-		GameObject route = new GameObject("Waypoints", typeof(DrawWaypointGizmos_Script));
-		for (int i = 0; i < 3; i++) Scenes.Child(route, "w" + i);
-		Engine.DrawGizmos();
-		Assert.Equal(45, Gizmos.Drawn.Count);
-		Assert.Equal(4, Gizmos.Drawn.Count(d => d.StartsWith("sphere")));
+		Do(s, "press Bt_training_Style", "press Training Horses", "press Select", "gizmos");
+		Assert.Equal(Scenes.Route.Length + 1, Gizmos.Drawn.Count(d => d.StartsWith("sphere")));
 	}
 }

@@ -42,7 +42,12 @@ public class RaceTests : Play
 	public void AnEventRaceScoresPaysAndSaves()
 	{
 		Session s = Racer();
-		Do(s, "press SinglePlayer", "press Enter", "press Select");
+		Do(s, "press SinglePlayer", "press Enter", "press Select", "frames 120", "hold btnTexture3", "frames 60");
+		horse mine = Find<horse>();
+		Assert.True(mine.vdt < 0);
+		Assert.InRange(mine.transform.eulerAngles.y, 270, 359);
+		Do(s, "release btnTexture3", "frames 90");
+		Assert.Equal(0, mine.vdt);
 		float cash = Player.cash;
 		RideUntilClosed(s);
 		EventoData ev = GameData.Instance.eventoSel;
@@ -63,9 +68,12 @@ public class RaceTests : Play
 	{
 		Session s = Racer();
 		Do(s, "press SinglePlayer", "press btnsetaR", "press Enter", "press Select", "frames 120");
+		AudioSource music = GameObject.Find("GameMusic").GetComponent<AudioSource>();
+		Assert.False(music.isPlaying);
 		float cash = Player.cash;
 		Do(s, "press Leave");
 		Assert.Equal("Scene_Farm", s.Scene);
+		Assert.True(music.isPlaying);
 		Assert.Equal(cash - 24, Player.cash);
 		Assert.Equal(cash - 24, PlayerPrefs.GetFloat("cash"));
 	}
@@ -95,8 +103,8 @@ public class RaceTests : Play
 		RideUntilClosed(s);
 		Do(s, "press Results", "press OK");
 		Assert.Equal("Scene_Results", s.Scene);
-		HorseData first = GameDataTorneio.GetInstance().cavalosOrdemPos[0] as HorseData;
-		Assert.True(s.Shows("1 " + first.nome));
+		int[] shown = Enumerable.Range(1, 8).Select(n => int.Parse(s.Screen[s.Screen.FindIndex(t => t.StartsWith(n + " ")) + 1])).ToArray();
+		Assert.Equal(shown.OrderByDescending(p => p), shown);
 		Do(s, "press OK", "press Tournament");
 		Assert.True(s.Shows("Winner: " + GameDataTorneio.GetInstance().GetWinner().nome));
 		Do(s, "press Create New");
