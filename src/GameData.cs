@@ -392,8 +392,7 @@ public class GameData{
 			if (h.percentToPlus > 0) PlayerPrefs.SetInt("percenttoplus" + h.id, h.percentToPlus);
 		}
 		
-		// breedslen is updated only when there is at least one bred horse. With none, an earlier
-		// count and its entries remain and are reloaded.
+		// breedslen is written on every save, so with no bred horse none is reloaded.
 		if(breeds.length > 0) {
 			for(i = 0; i < breeds.length; i++) {
 				h = (HorseData) breeds[i];
@@ -416,8 +415,8 @@ public class GameData{
 				PlayerPrefs.SetInt("breedtdetid" + i, h.textureDetId);
 			}
 			
-			PlayerPrefs.SetInt("breedslen", breeds.length);
 		}
+		PlayerPrefs.SetInt("breedslen", breeds.length);
 		
 		// Flushes PlayerPrefs to disk now instead of waiting for the application to quit.
 		PlayerPrefs.Save();

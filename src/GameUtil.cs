@@ -57,9 +57,8 @@ public class GameUtil {
 				horseData.auxiliar = 50 + horseData.push + horseData.resistencia + horseData.vitalidade + UnityEngine.Random.Range(0, 10);
 				horseAux.Push(horseData);				
 			}
-			// Compare2 sorts ascending, so j=0 is the lowest auxiliar and receives the largest
-			// award.
-			horseAux.Sort((x, y) => Compare2(x as HorseData, y as HorseData));
+			// Sorted descending, so j=0 is the highest auxiliar and receives the largest award.
+			horseAux.Sort((x, y) => Compare2(y as HorseData, x as HorseData));
 			
 			
 			for(int j = 0; j < horseAux.length; j++){
@@ -133,9 +132,8 @@ public class GameUtil {
 		if (nGrupoRand>34) cavalosG = GameData.Instance.cavalosG2;
 		if (nGrupoRand>66) cavalosG = GameData.Instance.cavalosG3;
 		HorseData horseData = null;
-		// Random.Range with ints excludes the max, so the last horse of the chosen group is never
-		// picked.
-		nGrupoRand = UnityEngine.Random.Range(0,cavalosG.length-1);
+		// Random.Range with ints excludes the max, so any horse of the chosen group may be picked.
+		nGrupoRand = UnityEngine.Random.Range(0,cavalosG.length);
 		horseData = cavalosG[nGrupoRand] as HorseData;
 		return horseData.textura;
 	}

@@ -36,6 +36,7 @@ public class Triangles : MonoBehaviour {
 
 	public static Mesh[] GetMeshes(int totalWidth, int totalHeight) {
 		if(HasMeshes() && currentTris==(totalWidth*totalHeight)) return meshes;
+		Cleanup();
 		
 		// 21666 triangles use 64998 vertices, under the 65535 limit of 16-bit mesh indices.
 		int maxTrisPerMesh = 21666;

@@ -75,8 +75,9 @@ public class e : MonoBehaviour {
 			}			
 			return true;
 		} else {
-			// Sliding off the button cancels the press without firing.
-			if (isDown) SetIsDown(false);
+			// Releasing off the button cancels the press without firing; a touch that begins
+			// elsewhere leaves it held.
+			if (isDown && !aDown) SetIsDown(false);
 			return false;
 		}	
 	}
@@ -96,9 +97,9 @@ public class e : MonoBehaviour {
 	}
 
 	public virtual void  ChangeTextureAlternativa (string aTexture){		
-		// The current texture becomes the new original, so a call while pressed makes the pressed
-		// texture permanent.
-		textureOriginal = (Texture2D)guiTexture.texture;
+		// The current texture becomes the new original, unless the button is held and shows the
+		// pressed one.
+		if (!isDown) textureOriginal = (Texture2D)guiTexture.texture;
 		Texture2D texEscolhida = Resources.Load(aTexture) as Texture2D; 
 		if (texEscolhida!=null) textureAlternativa = texEscolhida;		
 		Debug.Log(" MUDOU TEXTURA");

@@ -319,10 +319,11 @@ public class horse : MonoBehaviour
 			}
 			
 			// On devices with the accelerometer option on, tilt x sets the turn rate each frame,
-			// up to about ±60 before the ±50 clamp below. On desktop the horizontal axis is used
-			// instead. Otherwise vdtAcc keeps its last value, which starts at 0.
+			// up to about ±60 before the ±50 clamp below, reversed in LandscapeLeft. On desktop
+			// the horizontal axis is used instead. Otherwise vdtAcc keeps its last value, which
+			// starts at 0.
 			if (SystemInfo.deviceType != DeviceType.Desktop && usaACC == 1)
-    			vdtAcc = 60 * Input.acceleration.x; //acelerometro :(
+    			vdtAcc = 60 * Input.acceleration.x * (tiltInvertido ? -1 : 1); //acelerometro :(
     		else if (SystemInfo.deviceType == DeviceType.Desktop)
     			vdtAcc = Input.GetAxis("Horizontal") * 30;
     		// The tilt, and the horizontal axis while it is held, set the turn; otherwise the turn

@@ -133,7 +133,7 @@ public class horseNet : MonoBehaviour{
        
         usaACC = GameData.Instance.userData.playerData.usaAcceleromter ;
 
-        // With LandscapeLeft the tilt axis is reversed, but this flag is only stored here.
+        // With LandscapeLeft the tilt axis is reversed; Update turns the tilt round with this flag.
         if (Screen.orientation == ScreenOrientation.LandscapeLeft) tiltInvertido = true;
 
         vital =  GameData.Instance.vitalidadeBase;
@@ -154,7 +154,7 @@ public class horseNet : MonoBehaviour{
         
         
         // Without a chosen horse the object is moved up to y = 2000 and iniciado stays false, so
-        // it only idles.
+        // it only idles. A remote player's copy runs without the local player's horse data.
         if (GameNetwork.GetInstance().cavaloPlayer == null){
             
             int restartX = 2000;
@@ -162,6 +162,8 @@ public class horseNet : MonoBehaviour{
             restartPos.y = restartX;
             transform.position = restartPos;
             
+        }else if (!networkView.isMine){
+            iniciado = true;
         }else{
             cavalo = GameNetwork.GetInstance().cavaloPlayer;
             
@@ -374,9 +376,9 @@ public class horseNet : MonoBehaviour{
             
 		    
                 // Tilt sets the turn rate directly, 60 degrees per second per unit of x
-                // acceleration, and replaces the decay below.
+                // acceleration (reversed in LandscapeLeft), and replaces the decay below.
                 if (usaACC == 1){
-				    vdtAcc = 60 * Input.acceleration.x;
+				    vdtAcc = 60 * Input.acceleration.x * (tiltInvertido ? -1 : 1);
 				    vdt = vdtAcc;
 			    
                 }

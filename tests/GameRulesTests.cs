@@ -39,6 +39,11 @@ public class GameRulesTests : Play
 		Assert.Equal(2, foal.grupo);
 		Assert.Equal(1, data.numBreeds);
 		Assert.Equal(91, data.maxId);
+
+		data.cavalosG2.RemoveAt(data.cavalosG2.length - 1);
+		data.SaveData();
+		Run();
+		Assert.Null(Load().GetHorseById(91));
 	}
 
 	[Fact]
@@ -82,6 +87,11 @@ public class GameRulesTests : Play
 	{
 		Run();
 		EventoData ev = Event();
+		HorseData strong = new HorseData { push = 20, resistencia = 20, vitalidade = 20 }, weak = new HorseData { push = -20, resistencia = -20, vitalidade = -20 };
+		EventoData other = new EventoData { cavalos = new Array(), pontuacaoMedia = 100, grupoBase = 3 };
+		other.cavalos.Push(weak);
+		other.cavalos.Push(strong);
+		GameData.Instance.eventos.Push(other);
 		float cash = Player.cash;
 		int average = ev.pontuacaoMedia;
 		ev.cavaloPlayer.raceSeconds = 80;
@@ -99,6 +109,7 @@ public class GameRulesTests : Play
 		Assert.Equal(1, Player.vitorias);
 		Assert.Equal(80, PlayerPrefs.GetFloat("EVbesttime"));
 		Assert.Equal(Player.cash, PlayerPrefs.GetFloat("cash"));
+		Assert.Equal(new[] { 30, 26 }, new[] { strong.pontosEvento, weak.pontosEvento });
 	}
 
 	[Fact]

@@ -296,7 +296,19 @@ public class JobTests : Play
 	public void FacebookBonusIsPaidOnce()
 	{
 		Session s = NewPlayer();
-		Do(s, "tap AddCoins", "tap AddCoins");
+		Vector2 on = Find<e>().guiTexture.pixelInset.center;
+		Input.multiTouchEnabled = true;
+		foreach (Touch[] frame in new[] {
+			new[] { new Touch { fingerId = 0, position = on, phase = TouchPhase.Began } },
+			new[] { new Touch { fingerId = 0, position = on, phase = TouchPhase.Stationary }, new Touch { fingerId = 1, phase = TouchPhase.Began } },
+			new[] { new Touch { fingerId = 0, position = on, phase = TouchPhase.Ended } } })
+		{
+			Input.touches = frame;
+			Engine.Frame();
+		}
+		Assert.Equal(9999999 + 50, Player.cash);
+		Input.multiTouchEnabled = false;
+		Do(s, "tap AddCoins");
 		Assert.Equal(9999999 + 50, Player.cash);
 		Assert.Equal(9999999 + 50, PlayerPrefs.GetFloat("cash"));
 	}

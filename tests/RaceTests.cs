@@ -48,6 +48,11 @@ public class RaceTests : Play
 		Assert.InRange(mine.transform.eulerAngles.y, 270, 359);
 		Do(s, "release btnTexture3", "frames 90");
 		Assert.Equal(0, mine.vdt);
+		SystemInfo.deviceType = DeviceType.Handheld;
+		Input.acceleration = new Vector3(0.5f, 0, 0);
+		Do(s, "frames 1");
+		Assert.InRange(mine.vdt, -30, -29);
+		SystemInfo.deviceType = DeviceType.Desktop;
 		float cash = Player.cash;
 		RideUntilClosed(s);
 		EventoData ev = GameData.Instance.eventoSel;
@@ -126,6 +131,7 @@ public class RaceTests : Play
 		Assert.True(mine.networkView.isMine);
 		Assert.Equal(0, GameNetwork.GetInstance().estado);
 		Vector3 start = mine.transform.position;
+		GameNetwork.GetInstance().cavaloPlayer.raceSeconds = 5;
 
 		Do(s, "peer join", "axis Vertical 1", "frames 150");
 		Assert.Equal(2, GameNetwork.GetInstance().playersConectados);
@@ -133,6 +139,13 @@ public class RaceTests : Play
 		Assert.True(mine.transform.position.z > start.z + 20);
 		horseNet remote = Engine.SceneObjects.Select(o => o.GetComponent<horseNet>()).Single(h => h != null && !h.networkView.isMine);
 		Assert.Equal(60f, typeof(horseNet).GetField("speed", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(remote));
+		Assert.Equal(5, GameNetwork.GetInstance().cavaloPlayer.raceSeconds);
+		Assert.Null(remote.transform.FindChild("Cylinder_001").renderer.material.mainTexture);
+		Input.multiTouchEnabled = true;
+		Input.acceleration = new Vector3(0.5f, 0, 0);
+		Do(s, "frames 30");
+		Assert.InRange(mine.transform.eulerAngles.y, 300, 345);
+		Input.multiTouchEnabled = false;
 
 		Do(s, "peer leave");
 		Assert.False(remote);

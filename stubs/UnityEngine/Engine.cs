@@ -271,18 +271,20 @@ namespace UnityEngine
 
 	public static class SystemInfo
 	{
-		public static DeviceType deviceType { get { return DeviceType.Desktop; } }
+		/// <summary>A desktop unless the host says it runs on a handheld.</summary>
+		public static DeviceType deviceType = DeviceType.Desktop;
 	}
 
-	/// <summary>Desktop input that the host sets: held axes and a mouse press or release for one frame.</summary>
+	/// <summary>Input that the host sets: held axes, a mouse press or release for one frame, and a
+	/// handheld's touches and tilt.</summary>
 	public static class Input
 	{
 		public static readonly Dictionary<string, float> Axes = new Dictionary<string, float>();
 		static bool down, up;
 		public static Vector3 mousePosition { get; private set; }
-		public static bool multiTouchEnabled { get { return false; } }
-		public static Touch[] touches { get { return new Touch[0]; } }
-		public static Vector3 acceleration { get { return Vector3.zero; } }
+		public static bool multiTouchEnabled;
+		public static Touch[] touches = new Touch[0];
+		public static Vector3 acceleration;
 
 		public static float GetAxis(string name) { float v; return Axes.TryGetValue(name, out v) ? v : 0; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
@@ -297,7 +299,12 @@ namespace UnityEngine
 		}
 
 		internal static void EndFrame() { down = up = false; }
-		internal static void Reset() { Axes.Clear(); EndFrame(); }
+		internal static void Reset()
+		{
+			Axes.Clear(); EndFrame();
+			multiTouchEnabled = false; touches = new Touch[0]; acceleration = Vector3.zero;
+			SystemInfo.deviceType = DeviceType.Desktop;
+		}
 	}
 
 	public static class Screen
