@@ -14,9 +14,9 @@ public class CameraController : MonoBehaviour {
 	/// <summary>
 	/// Path percentages for the home, stable and training tabs.
 	/// </summary>
-	private float redPosition=0.0f;
-	private float bluePosition = 0.3f;
-	private float greenPosition = 1f;
+	private float homePosition=0.0f;
+	private float stablePosition = 0.3f;
+	private float trainingPosition = 1f;
 	public Font font;
 	private GUIStyle style = new GUIStyle();
 	
@@ -145,7 +145,7 @@ public class CameraController : MonoBehaviour {
 		// Each tab sets exactly one ShowMenu flag. Home also leaves the leaderboard submenu.
 		if (GUI.Button(new Rect(Screen.width*0.085f, Screen.height*0.12f, Screen.width*0.2412f, Screen.height*0.087f), "", Bt_home_Style))
         {
-            SlideTo(redPosition);
+            SlideTo(homePosition);
 			ShowMenu01 = true;
 			ShowMenu02 = false;
 			ShowMenu03 = false;
@@ -155,7 +155,7 @@ public class CameraController : MonoBehaviour {
 		
 		if (GUI.Button(new Rect(Screen.width*0.37f, Screen.height*0.12f, Screen.width*0.2412f, Screen.height*0.087f), "", Bt_stable_Style))
         {
-		    SlideTo(bluePosition);
+		    SlideTo(stablePosition);
 		    ShowMenu01 = false;
 			ShowMenu02 = true;
 			ShowMenu03 = false;
@@ -163,7 +163,7 @@ public class CameraController : MonoBehaviour {
 		 
 		if (GUI.Button(new Rect(Screen.width*0.65f, Screen.height*0.12f, Screen.width*0.2412f, Screen.height*0.087f), "", Bt_training_Style))
         {
-			SlideTo(greenPosition);
+			SlideTo(trainingPosition);
 		    ShowMenu01 = false;
 			ShowMenu02 = false;
 			ShowMenu03 = true;

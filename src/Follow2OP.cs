@@ -21,14 +21,14 @@ public class Follow2OP : MonoBehaviour
 	horse horseScript;
 	public virtual void Update () {
 		// Each frame the local X eases toward the target's X by deltaTime*0.5 of the gap.
-		float a = Mathf.Lerp(this.transform.localPosition.x, target.transform.localPosition.x, Time.deltaTime*0.5f);
-		this.transform.localPosition = new Vector3(a, this.transform.localPosition.y,this.transform.localPosition.z);
+		float newX = Mathf.Lerp(this.transform.localPosition.x, target.transform.localPosition.x, Time.deltaTime*0.5f);
+		this.transform.localPosition = new Vector3(newX, this.transform.localPosition.y,this.transform.localPosition.z);
 		
 		float vdt = horseScript.vdt;
 		// The offset scales linearly: a vdt of 20 gives 0.09, and a negative vdt shifts the other
 		// way.
-		float a2 = (vdt/20)*0.09f;
-		target.transform.localPosition = new Vector3(a2, target.transform.localPosition.y, target.transform.localPosition.z);
+		float targetX = (vdt/20)*0.09f;
+		target.transform.localPosition = new Vector3(targetX, target.transform.localPosition.y, target.transform.localPosition.z);
 		this.transform.LookAt(CAMtarget);
 	}
 }

@@ -490,9 +490,9 @@ public class GameData{
 
 		// Added to each horse's base price by grade. Example: the first G3 horse is 400 + 100 =
 		// 500, the first G2 is 1000 + 300 = 1300, and the first G1 is 4300 + 600 = 4900.
-		int vitaUP = 100;
-		int vitaUP2 = 300;
-		int vitaUP3 = 600;
+		int valorUP = 100;
+		int valorUP2 = 300;
+		int valorUP3 = 600;
 		
 		HorseData h1 = new HorseData();
 			h1.nome = "Cold Morning";
@@ -501,7 +501,7 @@ public class GameData{
 			h1.push = -16;
 			h1.resistencia = -20;
 			h1.vitalidade = -26;
-			h1.valor = 400 + vitaUP;
+			h1.valor = 400 + valorUP;
 			h1.textura = "33";
 			h1.genero = 1;
 			h1.textureMainId = 1;
@@ -516,7 +516,7 @@ public class GameData{
 			h1.push = -18;
 			h1.resistencia = -15;
 			h1.vitalidade = -35;
-			h1.valor = 390 + vitaUP;
+			h1.valor = 390 + valorUP;
 			h1.textura = "34";
 			h1.genero = 1;
 			h1.textureMainId = 8;
@@ -531,7 +531,7 @@ public class GameData{
 			h1.push = -13;
 			h1.resistencia = -12;
 			h1.vitalidade = -30;
-			h1.valor = 580 + vitaUP;
+			h1.valor = 580 + valorUP;
 			h1.textura = "35";
 			h1.genero = 0;
 			h1.textureMainId = 6;
@@ -546,7 +546,7 @@ public class GameData{
 			h1.push = -13;
 			h1.resistencia = -18;
 			h1.vitalidade = -33;
-			h1.valor = 480 + vitaUP;
+			h1.valor = 480 + valorUP;
 			h1.textura = "38";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -561,7 +561,7 @@ public class GameData{
 			h1.push = -14;
 			h1.resistencia = -15;
 			h1.vitalidade = -37;
-			h1.valor = 455 + vitaUP;
+			h1.valor = 455 + valorUP;
 			h1.textura = "40";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -576,7 +576,7 @@ public class GameData{
 			h1.push = -12;
 			h1.resistencia = -14;
 			h1.vitalidade = -38;
-			h1.valor = 510 + vitaUP;
+			h1.valor = 510 + valorUP;
 			h1.textura = "41";
 			h1.genero = 0;
 			h1.textureMainId = 2;
@@ -591,7 +591,7 @@ public class GameData{
 			h1.push = -12;
 			h1.resistencia = -13;
 			h1.vitalidade = -32;
-			h1.valor = 650 + vitaUP;
+			h1.valor = 650 + valorUP;
 			h1.textura = "42";
 			h1.genero = 1;
 			h1.textureMainId = 5;
@@ -606,7 +606,7 @@ public class GameData{
 			h1.push = -16;
 			h1.resistencia = -17;
 			h1.vitalidade = -33;
-			h1.valor = 460 + vitaUP;
+			h1.valor = 460 + valorUP;
 			h1.textura = "43";
 			h1.genero = 1;
 			h1.textureMainId = 8;
@@ -621,7 +621,7 @@ public class GameData{
 			h1.push = -11;
 			h1.resistencia = -18;
 			h1.vitalidade = -34;
-			h1.valor = 630 + vitaUP;
+			h1.valor = 630 + valorUP;
 			h1.textura = "25";
 			h1.genero = 0;
 			h1.textureMainId = 5;
@@ -636,7 +636,7 @@ public class GameData{
 			h1.push = -18;
 			h1.resistencia = -16;
 			h1.vitalidade = -34;
-			h1.valor = 490 + vitaUP;
+			h1.valor = 490 + valorUP;
 			h1.textura = "21";
 			h1.genero = 0;
 			h1.textureMainId = 1;
@@ -651,7 +651,7 @@ public class GameData{
 			h1.push = -15;
 			h1.resistencia = -17;
 			h1.vitalidade = -29;
-			h1.valor = 410 + vitaUP;
+			h1.valor = 410 + valorUP;
 			h1.textura = "14";
 			h1.genero = 0;
 			h1.textureMainId = 3;
@@ -666,7 +666,7 @@ public class GameData{
 			h1.push = -11;
 			h1.resistencia = -18;
 			h1.vitalidade = -29;
-			h1.valor = 610 + vitaUP;
+			h1.valor = 610 + valorUP;
 			h1.textura = "01";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -681,7 +681,7 @@ public class GameData{
 			h1.push = -12;
 			h1.resistencia = -12;
 			h1.vitalidade = -25;
-			h1.valor = 730 + vitaUP;
+			h1.valor = 730 + valorUP;
 			h1.textura = "02";
 			h1.genero = 1;
 			h1.textureMainId = 7;
@@ -696,7 +696,7 @@ public class GameData{
 			h1.push = -14;
 			h1.resistencia = -19;
 			h1.vitalidade = -32;
-			h1.valor = 650 + vitaUP;
+			h1.valor = 650 + valorUP;
 			h1.textura = "03";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -711,7 +711,7 @@ public class GameData{
 			h1.push = -20;
 			h1.resistencia = -15;
 			h1.vitalidade = -39;
-			h1.valor = 640 + vitaUP;
+			h1.valor = 640 + valorUP;
 			h1.textura = "04";
 			h1.genero = 1;
 			h1.textureMainId = 6;
@@ -726,7 +726,7 @@ public class GameData{
 			h1.push = -15;
 			h1.resistencia = -15;
 			h1.vitalidade = -21;
-			h1.valor = 600 + vitaUP;
+			h1.valor = 600 + valorUP;
 			h1.textura = "05";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -741,7 +741,7 @@ public class GameData{
 			h1.push = -11;
 			h1.resistencia = -13;
 			h1.vitalidade = -37;
-			h1.valor = 680 + vitaUP;
+			h1.valor = 680 + valorUP;
 			h1.textura = "06";
 			h1.genero = 0;
 			h1.textureMainId = 1;
@@ -756,7 +756,7 @@ public class GameData{
 			h1.push = -13;
 			h1.resistencia = -16;
 			h1.vitalidade = -36;
-			h1.valor = 530 + vitaUP;
+			h1.valor = 530 + valorUP;
 			h1.textura = "07";
 			h1.genero = 1;
 			h1.textureMainId = 5;
@@ -771,7 +771,7 @@ public class GameData{
 			h1.push = -13;
 			h1.resistencia = -14;
 			h1.vitalidade = -26;
-			h1.valor = 580 + vitaUP;
+			h1.valor = 580 + valorUP;
 			h1.textura = "08";
 			h1.genero = 1;
 			h1.textureMainId = 7;
@@ -786,7 +786,7 @@ public class GameData{
 			h1.push = -13;
 			h1.resistencia = -15;
 			h1.vitalidade = -31;
-			h1.valor = 540 + vitaUP;
+			h1.valor = 540 + valorUP;
 			h1.textura = "09";
 			h1.genero = 1;
 			h1.textureMainId = 2;
@@ -801,7 +801,7 @@ public class GameData{
 			h1.push = -14;
 			h1.resistencia = -13;
 			h1.vitalidade = -33;
-			h1.valor = 540 + vitaUP;
+			h1.valor = 540 + valorUP;
 			h1.textura = "14";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -816,7 +816,7 @@ public class GameData{
 			h1.push = -9;
 			h1.resistencia = -14;
 			h1.vitalidade = -27;
-			h1.valor = 710 + vitaUP;
+			h1.valor = 710 + valorUP;
 			h1.textura = "15";
 			h1.genero = 0;
 			h1.textureMainId = 8;
@@ -831,7 +831,7 @@ public class GameData{
 			h1.push = -14;
 			h1.resistencia = -15;
 			h1.vitalidade = -34;
-			h1.valor = 590 + vitaUP;
+			h1.valor = 590 + valorUP;
 			h1.textura = "16";
 			h1.genero = 1;
 			h1.textureMainId = 5;
@@ -846,7 +846,7 @@ public class GameData{
 			h1.push = -12;
 			h1.resistencia = -14;
 			h1.vitalidade = -28;
-			h1.valor = 650 + vitaUP;
+			h1.valor = 650 + valorUP;
 			h1.textura = "17";
 			h1.genero = 0;
 			h1.textureMainId = 1;
@@ -861,7 +861,7 @@ public class GameData{
 			h1.push = -12;
 			h1.resistencia = -12;
 			h1.vitalidade = -26;
-			h1.valor = 750 + vitaUP;
+			h1.valor = 750 + valorUP;
 			h1.textura = "18";
 			h1.genero = 1;
 			h1.textureMainId = 6;
@@ -876,7 +876,7 @@ public class GameData{
 			h1.push = -14;
 			h1.resistencia = -12;
 			h1.vitalidade = -29;
-			h1.valor = 680 + vitaUP;
+			h1.valor = 680 + valorUP;
 			h1.textura = "19";
 			h1.genero = 1;
 			h1.textureMainId = 7;
@@ -891,7 +891,7 @@ public class GameData{
 			h1.push = -12;
 			h1.resistencia = -12;
 			h1.vitalidade = -25;
-			h1.valor = 880 + vitaUP;
+			h1.valor = 880 + valorUP;
 			h1.textura = "20";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -906,7 +906,7 @@ public class GameData{
 			h1.push = -13;
 			h1.resistencia = -13;
 			h1.vitalidade = -26;
-			h1.valor = 790 + vitaUP;
+			h1.valor = 790 + valorUP;
 			h1.textura = "21";
 			h1.genero = 1;
 			h1.textureMainId = 5;
@@ -921,7 +921,7 @@ public class GameData{
 			h1.push = -12;
 			h1.resistencia = -13;
 			h1.vitalidade = -26;
-			h1.valor = 850 + vitaUP;
+			h1.valor = 850 + valorUP;
 			h1.textura = "G3_07";
 			h1.genero = 0;
 			h1.textureMainId = 2;
@@ -936,7 +936,7 @@ public class GameData{
 			h1.push = -12;
 			h1.resistencia = -14;
 			h1.vitalidade = -25;
-			h1.valor = 870 + vitaUP;
+			h1.valor = 870 + valorUP;
 			h1.textura = "G3_32";
 			h1.genero = 1;
 			h1.textureMainId = 1;
@@ -952,7 +952,7 @@ public class GameData{
 			h1.push = -9;
 			h1.resistencia = -6;
 			h1.vitalidade = -29;
-			h1.valor = 1000 + vitaUP2;
+			h1.valor = 1000 + valorUP2;
 			h1.textura = "14";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -967,7 +967,7 @@ public class GameData{
 			h1.push = -4;
 			h1.resistencia = -4;
 			h1.vitalidade = -25;
-			h1.valor = 1300 + vitaUP2;
+			h1.valor = 1300 + valorUP2;
 			h1.textura = "15";
 			h1.genero = 0;
 			h1.textureMainId = 8;
@@ -982,7 +982,7 @@ public class GameData{
 			h1.push = -6;
 			h1.resistencia = -5;
 			h1.vitalidade = -37;
-			h1.valor = 1200 + vitaUP2;
+			h1.valor = 1200 + valorUP2;
 			h1.textura = "16";
 			h1.genero = 0;
 			h1.textureMainId = 5;
@@ -997,7 +997,7 @@ public class GameData{
 			h1.push = -10;
 			h1.resistencia = -6;
 			h1.vitalidade = -38;
-			h1.valor = 1200 + vitaUP2;
+			h1.valor = 1200 + valorUP2;
 			h1.textura = "17";
 			h1.genero = 0;
 			h1.textureMainId = 2;
@@ -1012,7 +1012,7 @@ public class GameData{
 			h1.push = -7;
 			h1.resistencia = -8;
 			h1.vitalidade = -30;
-			h1.valor = 1300 + vitaUP2;
+			h1.valor = 1300 + valorUP2;
 			h1.textura = "18";
 			h1.genero = 0;
 			h1.textureMainId = 3;
@@ -1027,7 +1027,7 @@ public class GameData{
 			h1.push = -8;
 			h1.resistencia = -5;
 			h1.vitalidade = -30;
-			h1.valor = 1100 + vitaUP2;
+			h1.valor = 1100 + valorUP2;
 			h1.textura = "19";
 			h1.genero = 1;
 			h1.textureMainId = 7;
@@ -1042,7 +1042,7 @@ public class GameData{
 			h1.push = -9;
 			h1.resistencia = -8;
 			h1.vitalidade = -36;
-			h1.valor = 1000 + vitaUP2;
+			h1.valor = 1000 + valorUP2;
 			h1.textura = "20";
 			h1.genero = 0;
 			h1.textureMainId = 6;
@@ -1057,7 +1057,7 @@ public class GameData{
 			h1.push = -10;
 			h1.resistencia = -7;
 			h1.vitalidade = -29;
-			h1.valor = 1250 + vitaUP2;
+			h1.valor = 1250 + valorUP2;
 			h1.textura = "21";
 			h1.genero = 1;
 			h1.textureMainId = 2;
@@ -1072,7 +1072,7 @@ public class GameData{
 			h1.push = -8;
 			h1.resistencia = -10;
 			h1.vitalidade = -31;
-			h1.valor = 900 + vitaUP2;
+			h1.valor = 900 + valorUP2;
 			h1.textura = "22";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -1087,7 +1087,7 @@ public class GameData{
 			h1.push = -7;
 			h1.resistencia = -3;
 			h1.vitalidade = -30;
-			h1.valor = 1100 + vitaUP2;
+			h1.valor = 1100 + valorUP2;
 			h1.textura = "25";
 			h1.genero = 1;
 			h1.textureMainId = 5;
@@ -1102,7 +1102,7 @@ public class GameData{
 			h1.push = -3;
 			h1.resistencia = -12;
 			h1.vitalidade = -22;
-			h1.valor = 1400 + vitaUP2;
+			h1.valor = 1400 + valorUP2;
 			h1.textura = "26";
 			h1.genero = 1;
 			h1.textureMainId = 1;
@@ -1117,7 +1117,7 @@ public class GameData{
 			h1.push = -6;
 			h1.resistencia = -12;
 			h1.vitalidade = -26;
-			h1.valor = 1000 + vitaUP2;
+			h1.valor = 1000 + valorUP2;
 			h1.textura = "27";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -1132,7 +1132,7 @@ public class GameData{
 			h1.push = -2;
 			h1.resistencia = -12;
 			h1.vitalidade = -28;
-			h1.valor = 1300 + vitaUP2;
+			h1.valor = 1300 + valorUP2;
 			h1.textura = "28";
 			h1.genero = 1;
 			h1.textureMainId = 8;
@@ -1147,7 +1147,7 @@ public class GameData{
 			h1.push = -9;
 			h1.resistencia = -2;
 			h1.vitalidade = -33;
-			h1.valor = 1300 + vitaUP2;
+			h1.valor = 1300 + valorUP2;
 			h1.textura = "29";
 			h1.genero = 0;
 			h1.textureMainId = 2;
@@ -1162,7 +1162,7 @@ public class GameData{
 			h1.push = -8;
 			h1.resistencia = -5;
 			h1.vitalidade = -23;
-			h1.valor = 950 + vitaUP2;
+			h1.valor = 950 + valorUP2;
 			h1.textura = "30";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -1177,7 +1177,7 @@ public class GameData{
 			h1.push = -10;
 			h1.resistencia = -7;
 			h1.vitalidade = -29;
-			h1.valor = 900 + vitaUP2;
+			h1.valor = 900 + valorUP2;
 			h1.textura = "31";
 			h1.genero = 1;
 			h1.textureMainId = 1;
@@ -1192,7 +1192,7 @@ public class GameData{
 			h1.push = -8;
 			h1.resistencia = -4;
 			h1.vitalidade = -37;
-			h1.valor = 1300 + vitaUP2;
+			h1.valor = 1300 + valorUP2;
 			h1.textura = "33";
 			h1.genero = 1;
 			h1.textureMainId = 5;
@@ -1207,7 +1207,7 @@ public class GameData{
 			h1.push = -4;
 			h1.resistencia = -3;
 			h1.vitalidade = -30;
-			h1.valor = 1500 + vitaUP2;
+			h1.valor = 1500 + valorUP2;
 			h1.textura = "34";
 			h1.genero = 0;
 			h1.textureMainId = 8;
@@ -1222,7 +1222,7 @@ public class GameData{
 			h1.push = -3;
 			h1.resistencia = -3;
 			h1.vitalidade = -25;
-			h1.valor = 1800 + vitaUP2;
+			h1.valor = 1800 + valorUP2;
 			h1.textura = "35";
 			h1.genero = 1;
 			h1.textureMainId = 5;
@@ -1237,7 +1237,7 @@ public class GameData{
 			h1.push = -3;
 			h1.resistencia = -2;
 			h1.vitalidade = -22;
-			h1.valor = 2300 + vitaUP2;
+			h1.valor = 2300 + valorUP2;
 			h1.textura = "38";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -1252,7 +1252,7 @@ public class GameData{
 			h1.push = -3;
 			h1.resistencia = -3;
 			h1.vitalidade = -21;
-			h1.valor = 2400 + vitaUP2;
+			h1.valor = 2400 + valorUP2;
 			h1.textura = "40";
 			h1.genero = 0;
 			h1.textureMainId = 1;
@@ -1267,7 +1267,7 @@ public class GameData{
 			h1.push = -6;
 			h1.resistencia = -7;
 			h1.vitalidade = -26;
-			h1.valor = 1700 + vitaUP2;
+			h1.valor = 1700 + valorUP2;
 			h1.textura = "41";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -1282,7 +1282,7 @@ public class GameData{
 			h1.push = -6;
 			h1.resistencia = -5;
 			h1.vitalidade = -23;
-			h1.valor = 2000 + vitaUP2;
+			h1.valor = 2000 + valorUP2;
 			h1.textura = "42";
 			h1.genero = 1;
 			h1.textureMainId = 6;
@@ -1297,7 +1297,7 @@ public class GameData{
 			h1.push = -2;
 			h1.resistencia = -4;
 			h1.vitalidade = -27;
-			h1.valor = 2900 + vitaUP2;
+			h1.valor = 2900 + valorUP2;
 			h1.textura = "43";
 			h1.genero = 1;
 			h1.textureMainId = 8;
@@ -1312,7 +1312,7 @@ public class GameData{
 			h1.push = -3;
 			h1.resistencia = -2;
 			h1.vitalidade = -22;
-			h1.valor = 2700 + vitaUP2;
+			h1.valor = 2700 + valorUP2;
 			h1.textura = "01";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -1327,7 +1327,7 @@ public class GameData{
 			h1.push = -4;
 			h1.resistencia = -2;
 			h1.vitalidade = -25;
-			h1.valor = 2900 + vitaUP2;
+			h1.valor = 2900 + valorUP2;
 			h1.textura = "02";
 			h1.genero = 0;
 			h1.textureMainId = 7;
@@ -1342,7 +1342,7 @@ public class GameData{
 			h1.push = -5;
 			h1.resistencia = -3;
 			h1.vitalidade = -20;
-			h1.valor = 3000 + vitaUP2;
+			h1.valor = 3000 + valorUP2;
 			h1.textura = "03";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -1357,7 +1357,7 @@ public class GameData{
 			h1.push = -4;
 			h1.resistencia = -2;
 			h1.vitalidade = -21;
-			h1.valor = 3300 + vitaUP2;
+			h1.valor = 3300 + valorUP2;
 			h1.textura = "G2_12";
 			h1.genero = 0;
 			h1.textureMainId = 5;
@@ -1372,7 +1372,7 @@ public class GameData{
 			h1.push = -2;
 			h1.resistencia = -3;
 			h1.vitalidade = -21;
-			h1.valor = 3500 + vitaUP2;
+			h1.valor = 3500 + valorUP2;
 			h1.textura = "G2_24";
 			h1.genero = 1;
 			h1.textureMainId = 5;
@@ -1387,7 +1387,7 @@ public class GameData{
 			h1.push = -2;
 			h1.resistencia = -2;
 			h1.vitalidade = -21;
-			h1.valor = 3600 + vitaUP2;
+			h1.valor = 3600 + valorUP2;
 			h1.textura = "G2_36";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -1402,7 +1402,7 @@ public class GameData{
 			h1.push = -1;
 			h1.resistencia = -2;
 			h1.vitalidade = -29;
-			h1.valor = 4300 + vitaUP3;
+			h1.valor = 4300 + valorUP3;
 			h1.textura = "30";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -1417,7 +1417,7 @@ public class GameData{
 			h1.push = -2;
 			h1.resistencia = -2;
 			h1.vitalidade = -35;
-			h1.valor = 4200 + vitaUP3;
+			h1.valor = 4200 + valorUP3;
 			h1.textura = "29";
 			h1.genero = 1;
 			h1.textureMainId = 2;
@@ -1432,7 +1432,7 @@ public class GameData{
 			h1.push = -1;
 			h1.resistencia = -2;
 			h1.vitalidade = -29;
-			h1.valor = 4500 + vitaUP3;
+			h1.valor = 4500 + valorUP3;
 			h1.textura = "28";
 			h1.genero = 0;
 			h1.textureMainId = 8;
@@ -1447,7 +1447,7 @@ public class GameData{
 			h1.push = -1;
 			h1.resistencia = -2;
 			h1.vitalidade = -25;
-			h1.valor = 4600 + vitaUP3;
+			h1.valor = 4600 + valorUP3;
 			h1.textura = "27";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -1462,7 +1462,7 @@ public class GameData{
 			h1.push = 0;
 			h1.resistencia = -2;
 			h1.vitalidade = -30;
-			h1.valor = 4600 + vitaUP3;
+			h1.valor = 4600 + valorUP3;
 			h1.textura = "26";
 			h1.genero = 0;
 			h1.textureMainId = 7;
@@ -1477,7 +1477,7 @@ public class GameData{
 			h1.push = 1;
 			h1.resistencia = 2;
 			h1.vitalidade = -29;
-			h1.valor = 4800 + vitaUP3;
+			h1.valor = 4800 + valorUP3;
 			h1.textura = "25";
 			h1.genero = 1;
 			h1.textureMainId = 5;
@@ -1492,7 +1492,7 @@ public class GameData{
 			h1.push = 2;
 			h1.resistencia = 0;
 			h1.vitalidade = -28;
-			h1.valor = 4900 + vitaUP3;
+			h1.valor = 4900 + valorUP3;
 			h1.textura = "22";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -1507,7 +1507,7 @@ public class GameData{
 			h1.push = 0;
 			h1.resistencia = 4;
 			h1.vitalidade = -30;
-			h1.valor = 4800 + vitaUP3;
+			h1.valor = 4800 + valorUP3;
 			h1.textura = "21";
 			h1.genero = 0;
 			h1.textureMainId = 1;
@@ -1522,7 +1522,7 @@ public class GameData{
 			h1.push = 0;
 			h1.resistencia = -1;
 			h1.vitalidade = -24;
-			h1.valor = 4600 + vitaUP3;
+			h1.valor = 4600 + valorUP3;
 			h1.textura = "20";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -1537,7 +1537,7 @@ public class GameData{
 			h1.push = 0;
 			h1.resistencia = 2;
 			h1.vitalidade = -30;
-			h1.valor = 4900 + vitaUP3;
+			h1.valor = 4900 + valorUP3;
 			h1.textura = "19";
 			h1.genero = 0;
 			h1.textureMainId = 7;
@@ -1552,7 +1552,7 @@ public class GameData{
 			h1.push = -1;
 			h1.resistencia = 3;
 			h1.vitalidade = -27;
-			h1.valor = 5000 + vitaUP3;
+			h1.valor = 5000 + valorUP3;
 			h1.textura = "18";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -1567,7 +1567,7 @@ public class GameData{
 			h1.push = 2;
 			h1.resistencia = 0;
 			h1.vitalidade = -25;
-			h1.valor = 5200 + vitaUP3;
+			h1.valor = 5200 + valorUP3;
 			h1.textura = "17";
 			h1.genero = 1;
 			h1.textureMainId = 2;
@@ -1582,7 +1582,7 @@ public class GameData{
 			h1.push = 1;
 			h1.resistencia = 1;
 			h1.vitalidade = -26;
-			h1.valor = 5200 + vitaUP3;
+			h1.valor = 5200 + valorUP3;
 			h1.textura = "16";
 			h1.genero = 1;
 			h1.textureMainId = 5;
@@ -1597,7 +1597,7 @@ public class GameData{
 			h1.push = 2;
 			h1.resistencia = 0;
 			h1.vitalidade = -24;
-			h1.valor = 5000 + vitaUP3;
+			h1.valor = 5000 + valorUP3;
 			h1.textura = "15";
 			h1.genero = 0;
 			h1.textureMainId = 8;
@@ -1612,7 +1612,7 @@ public class GameData{
 			h1.push = 1;
 			h1.resistencia = -1;
 			h1.vitalidade = -20;
-			h1.valor = 5500 + vitaUP3;
+			h1.valor = 5500 + valorUP3;
 			h1.textura = "14";
 			h1.genero = 1;
 			h1.textureMainId = 2;
@@ -1627,7 +1627,7 @@ public class GameData{
 			h1.push = 2;
 			h1.resistencia = 0;
 			h1.vitalidade = -21;
-			h1.valor = 5400 + vitaUP3;
+			h1.valor = 5400 + valorUP3;
 			h1.textura = "09";
 			h1.genero = 0;
 			h1.textureMainId = 2;
@@ -1642,7 +1642,7 @@ public class GameData{
 			h1.push = 2;
 			h1.resistencia = -2;
 			h1.vitalidade = -30;
-			h1.valor = 5000 + vitaUP3;
+			h1.valor = 5000 + valorUP3;
 			h1.textura = "08";
 			h1.genero = 1;
 			h1.textureMainId = 7;
@@ -1657,7 +1657,7 @@ public class GameData{
 			h1.push = 0;
 			h1.resistencia = 3;
 			h1.vitalidade = -24;
-			h1.valor = 5800 + vitaUP3;
+			h1.valor = 5800 + valorUP3;
 			h1.textura = "07";
 			h1.genero = 0;
 			h1.textureMainId = 6;
@@ -1672,7 +1672,7 @@ public class GameData{
 			h1.push = 1;
 			h1.resistencia = 0;
 			h1.vitalidade = -21;
-			h1.valor = 5600 + vitaUP3;
+			h1.valor = 5600 + valorUP3;
 			h1.textura = "06";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -1687,7 +1687,7 @@ public class GameData{
 			h1.push = 2;
 			h1.resistencia = 2;
 			h1.vitalidade = -27;
-			h1.valor = 6000 + vitaUP3;
+			h1.valor = 6000 + valorUP3;
 			h1.textura = "05";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -1702,7 +1702,7 @@ public class GameData{
 			h1.push = 0;
 			h1.resistencia = 4;
 			h1.vitalidade = -26;
-			h1.valor = 6100 + vitaUP3;
+			h1.valor = 6100 + valorUP3;
 			h1.textura = "04";
 			h1.genero = 0;
 			h1.textureMainId = 4;
@@ -1717,7 +1717,7 @@ public class GameData{
 			h1.push = 3;
 			h1.resistencia = 1;
 			h1.vitalidade = -24;
-			h1.valor = 6300 + vitaUP3;
+			h1.valor = 6300 + valorUP3;
 			h1.textura = "03";
 			h1.genero = 1;
 			h1.textureMainId = 3;
@@ -1732,7 +1732,7 @@ public class GameData{
 			h1.push = 3;
 			h1.resistencia = -1;
 			h1.vitalidade = -20;
-			h1.valor = 6500 + vitaUP3;
+			h1.valor = 6500 + valorUP3;
 			h1.textura = "02";
 			h1.genero = 0;
 			h1.textureMainId = 7;
@@ -1747,7 +1747,7 @@ public class GameData{
 			h1.push = 4;
 			h1.resistencia = 2;
 			h1.vitalidade = -25;
-			h1.valor = 7000 + vitaUP3;
+			h1.valor = 7000 + valorUP3;
 			h1.textura = "01";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -1762,7 +1762,7 @@ public class GameData{
 			h1.push = 3;
 			h1.resistencia = 3;
 			h1.vitalidade = -27;
-			h1.valor = 7800 + vitaUP3;
+			h1.valor = 7800 + valorUP3;
 			h1.textura = "33";
 			h1.genero = 1;
 			h1.textureMainId = 1;
@@ -1777,7 +1777,7 @@ public class GameData{
 			h1.push = 4;
 			h1.resistencia = 3;
 			h1.vitalidade = -22;
-			h1.valor = 8200 + vitaUP3;
+			h1.valor = 8200 + valorUP3;
 			h1.textura = "G1_11";
 			h1.genero = 1;
 			h1.textureMainId = 8;
@@ -1792,7 +1792,7 @@ public class GameData{
 			h1.push = 3;
 			h1.resistencia = 2;
 			h1.vitalidade = -20;
-			h1.valor = 8900 + vitaUP3;
+			h1.valor = 8900 + valorUP3;
 			h1.textura = "G1_13";
 			h1.genero = 0;
 			h1.textureMainId = 2;
@@ -1807,7 +1807,7 @@ public class GameData{
 			h1.push = 5;
 			h1.resistencia = 4;
 			h1.vitalidade = -22;
-			h1.valor = 9200 + vitaUP3;
+			h1.valor = 9200 + valorUP3;
 			h1.textura = "G1_23";
 			h1.genero = 1;
 			h1.textureMainId = 2;
@@ -1822,7 +1822,7 @@ public class GameData{
 			h1.push = 6;
 			h1.resistencia = 5;
 			h1.vitalidade = -23;
-			h1.valor = 9500 + vitaUP3;
+			h1.valor = 9500 + valorUP3;
 			h1.textura = "G1_37";
 			h1.genero = 1;
 			h1.textureMainId = 4;
@@ -1837,7 +1837,7 @@ public class GameData{
 			h1.push = 6;
 			h1.resistencia = 6;
 			h1.vitalidade = -21;
-			h1.valor = 9900 + vitaUP3;
+			h1.valor = 9900 + valorUP3;
 			h1.textura = "G1_39";
 			h1.genero = 1;
 			h1.textureMainId = 5;

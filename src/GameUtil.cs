@@ -86,20 +86,20 @@ public class GameUtil {
     }
 	
 	/// <summary>
-	/// Formats as minutes:seconds:milliseconds despite the hr/mm names; 75.25 gives "01:15:250".
+	/// Formats as minutes:seconds:milliseconds; 75.25 gives "01:15:250".
 	/// Zero shows "-".
 	/// </summary>
 	public static string secondsToTime(float t){
 		if (t==0) return "-";
 		
-		int hr = (int)Mathf.Floor(t/60);
-		int mm = (int)Mathf.Floor(t-(hr*60));
+		int minutes = (int)Mathf.Floor(t/60);
+		int seconds = (int)Mathf.Floor(t-(minutes*60));
 		int ms = (int)(t*1000);
 		ms=(int)ms%1000;
 		
 		
-		return hr.ToString("00") +":"+
-               mm.ToString("00") +":"+
+		return minutes.ToString("00") +":"+
+               seconds.ToString("00") +":"+
                ms.ToString("000");
 	}	
 	

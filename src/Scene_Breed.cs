@@ -527,16 +527,16 @@ public class Scene_Breed : MonoBehaviour
 			if (modelo.localScale.y < 170f)
 			{
 				float newScaleY = modelo.localScale.y + 10f * Time.deltaTime;
-				Vector3 localScale2 = modelo.localScale;
-				localScale2.y = newScaleY;
-				modelo.localScale = localScale2;
+				Vector3 localScale = modelo.localScale;
+				localScale.y = newScaleY;
+				modelo.localScale = localScale;
 			}
 			if (modelo.localScale.x < 170f)
 			{
 				float newScaleX = modelo.localScale.x + 10f * Time.deltaTime;
-				Vector3 localScale3 = modelo.localScale;
-				localScale3.x = newScaleX;
-				modelo.localScale = localScale3;
+				Vector3 localScale = modelo.localScale;
+				localScale.x = newScaleX;
+				modelo.localScale = localScale;
 			}
 		}
 	}

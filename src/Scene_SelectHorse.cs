@@ -206,12 +206,12 @@ public class Scene_SelectHorse : MonoBehaviour
         if (usa ==0)
         {
             // Tries both known child mesh names; if neither exists the shader is left alone.
-            var detadara = horse1.FindChild("Cylinder_001");
-            if ( detadara == null )  detadara = horse1.FindChild("horseHP");
-            if ( detadara == null) return;
-            detadara.renderer.material.shader = Shader.Find ("Self-Illumin/Diffuse");
-            if ( detadara.renderer.materials.Length > 1 )
-             detadara.renderer.materials[1].shader = Shader.Find ("Self-Illumin/Diffuse");
+            var horseModel = horse1.FindChild("Cylinder_001");
+            if ( horseModel == null )  horseModel = horse1.FindChild("horseHP");
+            if ( horseModel == null) return;
+            horseModel.renderer.material.shader = Shader.Find ("Self-Illumin/Diffuse");
+            if ( horseModel.renderer.materials.Length > 1 )
+             horseModel.renderer.materials[1].shader = Shader.Find ("Self-Illumin/Diffuse");
 	    }
        
     }

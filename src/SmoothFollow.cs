@@ -19,14 +19,14 @@ public class SmoothFollow : MonoBehaviour
     }
     public virtual void Update()
     {
-        GameObject gameObject;
+        GameObject viewTarget;
         // The target is found by path, and the lookup is repeated every frame until that object
         // exists, so the player horse can spawn later.
         if (this.target == null)
         {
-            gameObject = GameObject.Find("HorsePlayerRT/ViewTarget");
-            if (gameObject)
-                this.target = gameObject.transform;
+            viewTarget = GameObject.Find("HorsePlayerRT/ViewTarget");
+            if (viewTarget)
+                this.target = viewTarget.transform;
             if (this.target == null)
                 return;
         }

@@ -19,14 +19,14 @@ public class SmoothFollowBK : MonoBehaviour
     }
     public virtual void Update()
     {
-        GameObject gameObject;
+        GameObject viewTarget;
         // Looks up the target by path each frame until it exists, so the camera works when the
         // player horse appears after this script starts.
         if (this.target == null)
         {
-            gameObject = GameObject.Find("HorsePlayerRT/ViewTarget");
-            if (gameObject)
-                this.target = gameObject.transform;
+            viewTarget = GameObject.Find("HorsePlayerRT/ViewTarget");
+            if (viewTarget)
+                this.target = viewTarget.transform;
             if (this.target == null)
                 return;
         }

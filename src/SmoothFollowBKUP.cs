@@ -22,9 +22,9 @@ public class SmoothFollowBKUP : MonoBehaviour {
 			{
 				// Look the target up by path each frame until it exists, so the camera can appear
 				// before the player's horse spawns.
-				var go1 = GameObject.Find("HorsePlayerRT/ViewTarget");
-				if (go1)
-					target = go1.transform;
+				var viewTarget = GameObject.Find("HorsePlayerRT/ViewTarget");
+				if (viewTarget)
+					target = viewTarget.transform;
 				if (!target) return;
 			}
 		
@@ -57,13 +57,13 @@ public class SmoothFollowBKUP : MonoBehaviour {
 		transform.position = position;
 		
 		// Always look at the target
-		Quaternion q1;
+		Quaternion lookRotation;
 		// The look direction uses the final position set above, so both position updates must come
 		// first.
-		q1 = Quaternion.LookRotation(target.position - transform.position);
+		lookRotation = Quaternion.LookRotation(target.position - transform.position);
 		// At 60 fps, 250 * deltaTime is about 4.2, and Slerp clamps it to 1, so the rotation turns
 		// fully each frame.
-		transform.rotation = Quaternion.Slerp(transform.rotation, q1, Time.deltaTime * 250);
+		transform.rotation = Quaternion.Slerp(transform.rotation, lookRotation, Time.deltaTime * 250);
 		
 		}
 	

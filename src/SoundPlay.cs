@@ -4,18 +4,18 @@ using UnityEngine;
 public class SoundPlay : MonoBehaviour {
 	
 	public void Awake () {
-		var go0 = GameObject.Find("GameMusic");
-		if (go0) 
+		var gameMusic = GameObject.Find("GameMusic");
+		if (gameMusic) 
 		{
-			bool isOn1 = true;
+			bool isOn = true;
 			// Music plays unless the key is stored as exactly 1, so a missing key means on.
 			if (PlayerPrefs.HasKey("musicoff"))
 			{
-				var num1 = PlayerPrefs.GetInt("musicoff");
-				if (num1 == 1) isOn1 = false;
+				var musicoff = PlayerPrefs.GetInt("musicoff");
+				if (musicoff == 1) isOn = false;
 			}
 
-			if (isOn1) go0.audio.Play();
+			if (isOn) gameMusic.audio.Play();
 		}
 
 	}

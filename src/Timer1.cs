@@ -25,15 +25,15 @@ public class Timer1 : MonoBehaviour {
 /// Takes seconds and returns minutes:seconds:milliseconds. For example, 75.5 gives 01:15:500.
 /// </summary>
 public string secondsToTime (float t) {
-    int h = (int)Mathf.Floor(t/60);
-    int m = (int)Mathf.Floor(t-h*60);
+    int minutes = (int)Mathf.Floor(t/60);
+    int seconds = (int)Mathf.Floor(t-minutes*60);
 	
 	// Milliseconds come from the full value times 1000, taken modulo 1000.
-	int s = (int)(t*1000);
-    s = s % 1000;
+	int ms = (int)(t*1000);
+    ms = ms % 1000;
 
 
-    return h.ToString("00")+":"+m.ToString("00")+":"+s.ToString("000");
+    return minutes.ToString("00")+":"+seconds.ToString("00")+":"+ms.ToString("000");
 }
 
 	public void OnTriggerExit (Collider car) {

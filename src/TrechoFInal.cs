@@ -12,10 +12,10 @@ public class TrechoFInal : MonoBehaviour {
 		// must carry horse.
 		if (car.gameObject.transform.root.gameObject.name == "HorsePlayerRT")
 				{
-					horse emyyyy;
-				emyyyy = car.gameObject.GetComponent<horse>();
+					horse horseObj;
+				horseObj = car.gameObject.GetComponent<horse>();
 				
-				emyyyy.SetTrechoFinal();
+				horseObj.SetTrechoFinal();
 				
 				}
 

@@ -50,15 +50,15 @@ public class e : MonoBehaviour {
 			// Only the finger that started the press may release it; breaking after a hit handles
 			// one touch per frame.
 			for (int i = 0; i < Input.touches.Length; i++) {
-				Touch u = Input.touches[i];
-				if (u.phase == TouchPhase.Began){
-					pos = new Vector2(u.position.x, u.position.y);
+				Touch touch = Input.touches[i];
+				if (touch.phase == TouchPhase.Began){
+					pos = new Vector2(touch.position.x, touch.position.y);
 					if (CheckTextureTap(pos, true)){
-						touchId = u.fingerId; 
+						touchId = touch.fingerId; 
 						break;
 					}
-				} else if (u.phase == TouchPhase.Ended && touchId == u.fingerId && isDown){
-					pos = new Vector2(u.position.x, u.position.y);
+				} else if (touch.phase == TouchPhase.Ended && touchId == touch.fingerId && isDown){
+					pos = new Vector2(touch.position.x, touch.position.y);
 					CheckTextureTap(pos, false);
 					break;
 	           	}

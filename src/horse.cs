@@ -141,10 +141,10 @@ public class horse : MonoBehaviour
 		colisao2Contador = 1;
 	    passouControle = false;
 		
-	    foreach (AnimationState animavdt in animation)
+	    foreach (AnimationState animState in animation)
         {
         
-			animavdt.speed = 1;
+			animState.speed = 1;
 			animation.CrossFade("idle");
 		}
 		if (GameData.Instance.fluxoEstado == 2) //online mode
@@ -260,9 +260,9 @@ public class horse : MonoBehaviour
     		System.GC.Collect();
     	if (!iniciado)
     	{
-	    	foreach (AnimationState animavdt in animation)
+	    	foreach (AnimationState animState in animation)
 	        {
-				animavdt.speed = 1;
+				animState.speed = 1;
 				animation.CrossFade("idle");
 			}
     	}

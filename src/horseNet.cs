@@ -157,9 +157,9 @@ public class horseNet : MonoBehaviour{
         // it only idles. A remote player's copy runs without the local player's horse data.
         if (GameNetwork.GetInstance().cavaloPlayer == null){
             
-            int restartX = 2000;
+            int restartY = 2000;
             Vector3 restartPos = transform.position;
-            restartPos.y = restartX;
+            restartPos.y = restartY;
             transform.position = restartPos;
             
         }else if (!networkView.isMine){
