@@ -112,7 +112,7 @@ public class PlayerData {
 	/// Fills the first empty slot; with all ten full nothing is stored and no cash is taken. Cash
 	/// is not checked and may go negative.
 	/// </summary>
-	public virtual void ByHorse(int aId, float aPreco) {
+	public virtual void BuyHorse(int aId, float aPreco) {
 		bool salvou = false;
 		if(idCavalo1 == 0) {
 			idCavalo1 = aId;

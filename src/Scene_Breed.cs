@@ -881,7 +881,7 @@ public class Scene_Breed : MonoBehaviour
 		}
 		// Charges the full total, which is breed fee plus both rents, at the moment the foal is
 		// registered to the player.
-		GameData.Instance.userData.playerData.ByHorse(breedHorse.id, valorTotal);
+		GameData.Instance.userData.playerData.BuyHorse(breedHorse.id, valorTotal);
 		// maxId is advanced only after the foal is stored, so the next breed takes the following
 		// id.
 		GameData.Instance.maxId = breedHorse.id;

@@ -260,7 +260,7 @@ public class Scene_Purchase : MonoBehaviour
 			else
 			{
 				audio.Play();
-				GameData.Instance.userData.playerData.ByHorse(idHorse, preco);
+				GameData.Instance.userData.playerData.BuyHorse(idHorse, preco);
 				GameData.Instance.SaveData();
 				Application.LoadLevel("Scene_farm");
 			}

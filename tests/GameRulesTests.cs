@@ -23,7 +23,7 @@ public class GameRulesTests : Play
 		data.GetHorseById(5).pontos = 123;
 		data.GetHorseById(5).pushPlus = 2;
 		Player.nome = "Ana";
-		Player.ByHorse(5, 500);
+		Player.BuyHorse(5, 500);
 		data.cavalosG2.Push(new HorseData { id = 91, paiId = 5, maeId = 3, nome = "Foal", textureBase = "33" });
 		data.SaveData();
 
@@ -50,7 +50,7 @@ public class GameRulesTests : Play
 	public void BuyingFillsTheFirstFreeSlotAndSellingPaysSeventyPercent()
 	{
 		PlayerData player = new PlayerData { cash = 1000, idCavalo1 = 7 };
-		player.ByHorse(3, 400);
+		player.BuyHorse(3, 400);
 		Assert.Equal(3, player.idCavalo2);
 		Assert.Equal(600, player.cash);
 		Assert.Equal(2, player.GetNumHorses());
@@ -63,7 +63,7 @@ public class GameRulesTests : Play
 
 		PlayerData full = new PlayerData { cash = 100, idCavalo1 = 1, idCavalo2 = 2, idCavalo3 = 3, idCavalo4 = 4, idCavalo5 = 5,
 			idCavalo6 = 6, idCavalo7 = 7, idCavalo8 = 8, idCavalo9 = 9, idCavalo10 = 10 };
-		full.ByHorse(11, 50);
+		full.BuyHorse(11, 50);
 		Assert.False(full.IdIsHorsePlayer(11));
 		Assert.Equal(100, full.cash);
 	}
@@ -72,7 +72,7 @@ public class GameRulesTests : Play
 	static EventoData Event()
 	{
 		GameData data = Load();
-		Player.ByHorse(2, 0);
+		Player.BuyHorse(2, 0);
 		EventoData ev = new EventoData();
 		ev.createEvento("EV", "Test Cup", "Pista02", "Scene_pista02", 24, 120, 2, 3);
 		ev.cavaloPlayer = data.GetHorseById(2);
@@ -134,7 +134,7 @@ public class GameRulesTests : Play
 	{
 		Run();
 		GameData data = Load();
-		Player.ByHorse(2, 0);
+		Player.BuyHorse(2, 0);
 		GameDataTorneio tour = GameDataTorneio.GetInstance();
 		tour.CreateNovo(data.GetHorseById(2), 8);
 		Assert.Equal(7, tour.cavalosAi.length);
