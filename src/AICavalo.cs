@@ -72,7 +72,7 @@ public class AICavalo : MonoBehaviour {
 			cavalo = GameData.Instance.eventoSel.cavalos[index] as HorseData;
 			uniforme = System.Convert.ToInt32(GameData.Instance.eventoSel.uniformes[index]);
 			GameUtil.SetTexturesToHorses2(transform, cavalo.textureMainId, cavalo.textureDetId, cavalo.textureCrinaId);	
-			GameUtil.SetTextureToJokey(transform, (int)uniforme, true);
+			GameUtil.SetTextureToJokey(transform, uniforme, true);
 		
 			// Base stats are scaled by the horse's own values, then trimmed and offset, then
 			// jittered.

@@ -171,8 +171,7 @@ public class GameData{
 	public virtual object 	DeserializeObject(string pXmlizedString){
 		XmlSerializer xs = new XmlSerializer(typeof(UserData));
 		MemoryStream memoryStream = new MemoryStream(StringToUTF8ByteArray(pXmlizedString));
-		XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
-		return (object) xs.Deserialize(memoryStream);
+		return xs.Deserialize(memoryStream);
 	}
 	
 	public virtual void CreateXML(){

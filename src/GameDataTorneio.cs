@@ -185,40 +185,40 @@ public class GameDataTorneio{
 		ed = new EventoData();
 		if (cavaloPlayer.grupo==3){		
 			switch(rodadaCorrente){
-				case 1: ed.createEventoTour("tour01", "Tournament, Round 1","Pista01","Scene_pista01",0,(int)60,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 2: ed.createEventoTour("tour02", "Tournament, Round 2","Pista02","Scene_pista02",0,(int)60,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 3: ed.createEventoTour("tour03", "Tournament, Round 3","Pista03","Scene_pista03",0,(int)60,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 4: ed.createEventoTour("tour04", "Tournament, Round 4","Pista03","Scene_pista03",0,(int)60,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 5: ed.createEventoTour("tour05", "Tournament, Round 5","Pista02","Scene_pista02",0,(int)80,2, cavaloPlayer.grupo, cavalosAi); break;
-				case 6: ed.createEventoTour("tour06", "Tournament, Round 6","Pista01","Scene_pista01",0,(int)80,2, cavaloPlayer.grupo, cavalosAi); break;
-				case 7: ed.createEventoTour("tour07", "Tournament, Round 7","Pista02","Scene_pista02",0,(int)80,2, cavaloPlayer.grupo, cavalosAi); break;
-				case 8: ed.createEventoTour("tour08", "Tournament, Round 8","Pista03","Scene_pista03",0,(int)80,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 1: ed.createEventoTour("tour01", "Tournament, Round 1","Pista01","Scene_pista01",0,60,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 2: ed.createEventoTour("tour02", "Tournament, Round 2","Pista02","Scene_pista02",0,60,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 3: ed.createEventoTour("tour03", "Tournament, Round 3","Pista03","Scene_pista03",0,60,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 4: ed.createEventoTour("tour04", "Tournament, Round 4","Pista03","Scene_pista03",0,60,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 5: ed.createEventoTour("tour05", "Tournament, Round 5","Pista02","Scene_pista02",0,80,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 6: ed.createEventoTour("tour06", "Tournament, Round 6","Pista01","Scene_pista01",0,80,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 7: ed.createEventoTour("tour07", "Tournament, Round 7","Pista02","Scene_pista02",0,80,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 8: ed.createEventoTour("tour08", "Tournament, Round 8","Pista03","Scene_pista03",0,80,2, cavaloPlayer.grupo, cavalosAi); break;
 			}
 		}
 		
 		if (cavaloPlayer.grupo==2){		
 			switch(rodadaCorrente){
-				case 1: ed.createEventoTour("tour09", "Tournament, Round 1","Pista01","Scene_pista01",0,(int)120,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 2: ed.createEventoTour("tour10", "Tournament, Round 2","Pista01","Scene_pista01",0,(int)120,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 3: ed.createEventoTour("tour11", "Tournament, Round 3","Pista01","Scene_pista01",0,(int)120,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 4: ed.createEventoTour("tour12", "Tournament, Round 4","Pista01","Scene_pista01",0,(int)120,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 5: ed.createEventoTour("tour13", "Tournament, Round 5","Pista01","Scene_pista01",0,(int)120,2, cavaloPlayer.grupo, cavalosAi); break;
-				case 6: ed.createEventoTour("tour14", "Tournament, Round 6","Pista01","Scene_pista01",0,(int)160,2, cavaloPlayer.grupo, cavalosAi); break;
-				case 7: ed.createEventoTour("tour15", "Tournament, Round 7","Pista01","Scene_pista01",0,(int)160,2, cavaloPlayer.grupo, cavalosAi); break;
-				case 8: ed.createEventoTour("tour16", "Tournament, Round 8","Pista01","Scene_pista01",0,(int)160,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 1: ed.createEventoTour("tour09", "Tournament, Round 1","Pista01","Scene_pista01",0,120,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 2: ed.createEventoTour("tour10", "Tournament, Round 2","Pista01","Scene_pista01",0,120,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 3: ed.createEventoTour("tour11", "Tournament, Round 3","Pista01","Scene_pista01",0,120,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 4: ed.createEventoTour("tour12", "Tournament, Round 4","Pista01","Scene_pista01",0,120,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 5: ed.createEventoTour("tour13", "Tournament, Round 5","Pista01","Scene_pista01",0,120,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 6: ed.createEventoTour("tour14", "Tournament, Round 6","Pista01","Scene_pista01",0,160,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 7: ed.createEventoTour("tour15", "Tournament, Round 7","Pista01","Scene_pista01",0,160,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 8: ed.createEventoTour("tour16", "Tournament, Round 8","Pista01","Scene_pista01",0,160,2, cavaloPlayer.grupo, cavalosAi); break;
 			}
 		}
 		
 		if (cavaloPlayer.grupo==1){		
 			switch(rodadaCorrente){
-				case 1: ed.createEventoTour("tour17", "Tournament, Round 1","Pista01","Scene_pista01",0,(int)180,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 2: ed.createEventoTour("tour18", "Tournament, Round 2","Pista01","Scene_pista01",0,(int)180,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 3: ed.createEventoTour("tour19", "Tournament, Round 3","Pista01","Scene_pista01",0,(int)180,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 4: ed.createEventoTour("tour20", "Tournament, Round 4","Pista01","Scene_pista01",0,(int)180,1, cavaloPlayer.grupo, cavalosAi); break;
-				case 5: ed.createEventoTour("tour21", "Tournament, Round 5","Pista01","Scene_pista01",0,(int)200,2, cavaloPlayer.grupo, cavalosAi); break;
-				case 6: ed.createEventoTour("tour22", "Tournament, Round 6","Pista01","Scene_pista01",0,(int)200,2, cavaloPlayer.grupo, cavalosAi); break;
-				case 7: ed.createEventoTour("tour23", "Tournament, Round 7","Pista01","Scene_pista01",0,(int)200,2, cavaloPlayer.grupo, cavalosAi); break;
-				case 8: ed.createEventoTour("tour24", "Tournament, Round 8","Pista01","Scene_pista01",0,(int)200,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 1: ed.createEventoTour("tour17", "Tournament, Round 1","Pista01","Scene_pista01",0,180,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 2: ed.createEventoTour("tour18", "Tournament, Round 2","Pista01","Scene_pista01",0,180,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 3: ed.createEventoTour("tour19", "Tournament, Round 3","Pista01","Scene_pista01",0,180,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 4: ed.createEventoTour("tour20", "Tournament, Round 4","Pista01","Scene_pista01",0,180,1, cavaloPlayer.grupo, cavalosAi); break;
+				case 5: ed.createEventoTour("tour21", "Tournament, Round 5","Pista01","Scene_pista01",0,200,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 6: ed.createEventoTour("tour22", "Tournament, Round 6","Pista01","Scene_pista01",0,200,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 7: ed.createEventoTour("tour23", "Tournament, Round 7","Pista01","Scene_pista01",0,200,2, cavaloPlayer.grupo, cavalosAi); break;
+				case 8: ed.createEventoTour("tour24", "Tournament, Round 8","Pista01","Scene_pista01",0,200,2, cavaloPlayer.grupo, cavalosAi); break;
 			}
 		}		
 		

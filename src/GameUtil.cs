@@ -70,7 +70,7 @@ public class GameUtil {
 					eventoHorsePontos = horseData.pontos ;
 					// Example: average 100, horse points 50, boost 30, j=2 gives (100/50)*(30-8) =
 					// 44. A horse with 0 points gives an infinite float before the int cast.
-					horseData.pontosEvento =  (int)( (mediaEvento / eventoHorsePontos) * (pointBoost-j-j-j-j) );
+					horseData.pontosEvento =  (int)( (mediaEvento / eventoHorsePontos) * (pointBoost-(4*j)) );
 					horseData.pontos = horseData.pontos + horseData.pontosEvento;
 					horseData.pontosJaCalculado = true;
 				}
@@ -95,7 +95,7 @@ public class GameUtil {
 		int minutes = (int)Mathf.Floor(t/60);
 		int seconds = (int)Mathf.Floor(t-(minutes*60));
 		int ms = (int)(t*1000);
-		ms=(int)ms%1000;
+		ms=ms%1000;
 		
 		
 		return minutes.ToString("00") +":"+
@@ -116,13 +116,13 @@ public class GameUtil {
 		if (aHorse.id==0) return;
 		// Texture is cached on the HorseData, so corVar only takes effect on the first load.
 		if (aHorse.textureBreed==null) aHorse.textureBreed = MudaTextura(aHorse.textureBase, aHorse.corVar);
-		aHorseTrans.FindChild("Armature").FindChild("reference").renderer.material.mainTexture = (Texture)aHorse.textureBreed;
+		aHorseTrans.FindChild("Armature").FindChild("reference").renderer.material.mainTexture = aHorse.textureBreed;
 	}
 	
 	public static void SetTextureToHorse2 (Transform aHorseTrans, HorseData aHorse){
 		if (aHorse.id==0) return;
 		if (aHorse.textureBreed==null) aHorse.textureBreed = MudaTextura(aHorse.textureBase, aHorse.corVar);
-		aHorseTrans.FindChild("Cylinder_001").renderer.material.mainTexture = (Texture)aHorse.textureBreed;
+		aHorseTrans.FindChild("Cylinder_001").renderer.material.mainTexture = aHorse.textureBreed;
 	}
 	
 	public static string GetTextureRandom (){

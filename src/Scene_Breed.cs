@@ -108,7 +108,7 @@ public class Scene_Breed : MonoBehaviour
 		modeloMareCrinaRenderer = (SkinnedMeshRenderer)modeloMare.FindChild("horseHP_001").GetComponent(typeof(SkinnedMeshRenderer));
 		if (modeloMareRenderer == null)
 		{
-			Debug.Log((object)" erro nul0");
+			Debug.Log(" erro nul0");
 		}
 		SetShader();
 		breedHorse = new HorseData();
@@ -156,34 +156,32 @@ public class Scene_Breed : MonoBehaviour
 		SetEstado(0);
 		idxCorrent = 0;
 		GetDataFromHorse(1);
-		AnimationState state = default(AnimationState);
-		IEnumerator states = UnityRuntimeServices.GetEnumerator(((Component)modelo).animation);
+		IEnumerator states = UnityRuntimeServices.GetEnumerator(modelo.animation);
 		while (states.MoveNext())
 		{
 			object item = states.Current;
 			if (!(item is AnimationState))
 			{
-				item = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(AnimationState));
+				item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(AnimationState));
 			}
-			state = (AnimationState)item;
+			AnimationState state = (AnimationState)item;
 			state.speed = UnityEngine.Random.Range(0.2f, 1.2f);
 			UnityRuntimeServices.Update(states, state);
 		}
-		AnimationState mareState = default(AnimationState);
-		IEnumerator mareStates = UnityRuntimeServices.GetEnumerator(((Component)modeloMare).animation);
+		IEnumerator mareStates = UnityRuntimeServices.GetEnumerator(modeloMare.animation);
 		while (mareStates.MoveNext())
 		{
 			object mareItem = mareStates.Current;
 			if (!(mareItem is AnimationState))
 			{
-				mareItem = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(mareItem, typeof(AnimationState));
+				mareItem = Boo.Lang.Runtime.RuntimeServices.Coerce(mareItem, typeof(AnimationState));
 			}
-			mareState = (AnimationState)mareItem;
+			AnimationState mareState = (AnimationState)mareItem;
 			mareState.speed = UnityEngine.Random.Range(0.2f, 1.2f);
 			UnityRuntimeServices.Update(mareStates, mareState);
 		}
-		((Component)modelo).animation.Play("walk");
-		((Component)modeloMare).animation.Play("walk");
+		modelo.animation.Play("walk");
+		modeloMare.animation.Play("walk");
 	}
 
 	public virtual void Start()
@@ -232,8 +230,8 @@ public class Scene_Breed : MonoBehaviour
 	public virtual void SetEstado(int aEstado)
 	{
 		estado = aEstado;
-		((Component)modeloMareRenderer).gameObject.SetActive(true);
-		((Component)modeloMareCrinaRenderer).gameObject.SetActive(true);
+		modeloMareRenderer.gameObject.SetActive(true);
+		modeloMareCrinaRenderer.gameObject.SetActive(true);
 		if (aEstado == 0)
 		{
 			msgUp = "Select the Female";
@@ -251,8 +249,8 @@ public class Scene_Breed : MonoBehaviour
 			msgUp = string.Empty;
 			btnOkLabel = "Next";
 			GetDataFromHorse(1);
-			((Component)modeloMareRenderer).gameObject.SetActive(false);
-			((Component)modeloMareCrinaRenderer).gameObject.SetActive(false);
+			modeloMareRenderer.gameObject.SetActive(false);
+			modeloMareCrinaRenderer.gameObject.SetActive(false);
 			// Moves the foal model far back and shrinks it so that Update can walk it forward and
 			// grow it into view.
 			Vector3 position = modelo.position;
@@ -270,10 +268,10 @@ public class Scene_Breed : MonoBehaviour
 			scale = modelo.localScale;
 			scale.x = 60f;
 			modelo.localScale = scale;
-			((Component)modelo).animation["run"].speed = 0.8f;
-			((Component)modelo).animation.CrossFade("run");
-			((Component)modeloMareRenderer).gameObject.SetActive(false);
-			((Component)modeloMareCrinaRenderer).gameObject.SetActive(false);
+			modelo.animation["run"].speed = 0.8f;
+			modelo.animation.CrossFade("run");
+			modeloMareRenderer.gameObject.SetActive(false);
+			modeloMareCrinaRenderer.gameObject.SetActive(false);
 			// Must run after mare and stallion are both set in states 0 and 1, since CreateTexture
 			// reads both.
 			CreateTexture();
@@ -282,8 +280,8 @@ public class Scene_Breed : MonoBehaviour
 		{
 			msgUp = string.Empty;
 			btnOkLabel = "Confirm";
-			((Component)modeloMareRenderer).gameObject.SetActive(false);
-			((Component)modeloMareCrinaRenderer).gameObject.SetActive(false);
+			modeloMareRenderer.gameObject.SetActive(false);
+			modeloMareCrinaRenderer.gameObject.SetActive(false);
 		}
 	}
 
@@ -406,7 +404,7 @@ public class Scene_Breed : MonoBehaviour
 	public virtual void GetDataFromHorse(int dir)
 	{
 		msg = string.Empty;
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(cavalos, null))
+		if (cavalos == null)
 		{
 			SetGroup(3);
 		}
@@ -495,19 +493,18 @@ public class Scene_Breed : MonoBehaviour
 			// units per second, growing 10 per second up to scale 170.
 			if (modelo.position.z <= 0.6f)
 			{
-				AnimationState state = default(AnimationState);
-				IEnumerator states = UnityRuntimeServices.GetEnumerator(((Component)modelo).animation);
+				IEnumerator states = UnityRuntimeServices.GetEnumerator(modelo.animation);
 				while (states.MoveNext())
 				{
 					object item = states.Current;
 					if (!(item is AnimationState))
 					{
-						item = (AnimationState)Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(AnimationState));
+						item = Boo.Lang.Runtime.RuntimeServices.Coerce(item, typeof(AnimationState));
 					}
-					state = (AnimationState)item;
+					AnimationState state = (AnimationState)item;
 					state.speed = 0.8f;
 					UnityRuntimeServices.Update(states, state);
-					((Component)modelo).animation.CrossFade("idle");
+					modelo.animation.CrossFade("idle");
 				}
 			}
 			else
@@ -556,55 +553,55 @@ public class Scene_Breed : MonoBehaviour
 		{
 			GUI.skin = customSkin;
 		}
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.01f, (float)Screen.width * 0.9f, (float)Screen.height * 0.08f), (Texture)headtexture);
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.12f, (float)Screen.width * 0.3398f, (float)Screen.height * 0.64f), (Texture)boxtexture);
+		GUI.DrawTexture(new Rect(Screen.width * 0.05f, Screen.height * 0.01f, Screen.width * 0.9f, Screen.height * 0.08f), headtexture);
+		GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.12f, Screen.width * 0.3398f, Screen.height * 0.64f), boxtexture);
 		Color color = GUI.color;
 		GUI.color = Color.black;
-		GUI.Label(new Rect((float)(Screen.width / 10) * 4.6f, (float)(Screen.height / 10) * 0.1f, (float)(Screen.width / 10) * 2f, (float)(Screen.height / 10) * 0.8f), "Breeding");
+		GUI.Label(new Rect(Screen.width / 10 * 4.6f, Screen.height / 10 * 0.1f, Screen.width / 10 * 2f, Screen.height / 10 * 0.8f), "Breeding");
 		GUI.color = color;
-		GUI.Label(new Rect((float)(Screen.width / 10) * 0.5f, (float)(Screen.height / 10) * 0f, (float)(Screen.width / 10) * 4f, (float)(Screen.height / 10) * 1.1f), msgUp);
+		GUI.Label(new Rect(Screen.width / 10 * 0.5f, Screen.height / 10 * 0f, Screen.width / 10 * 4f, Screen.height / 10 * 1.1f), msgUp);
 		if (estado == 2)
 		{
-			GUI.Label(new Rect((float)Screen.width * 0.7f, (float)(Screen.height / 10) * 7f, (float)Screen.width * 0.14f, (float)Screen.height * 0.8f), "Name");
-			breedNome = GUI.TextField(new Rect((float)Screen.width * 0.64f, (float)(Screen.height / 10) * 6.7f, (float)Screen.width * 0.35f, (float)Screen.height * 0.09f), breedNome, 14);
+			GUI.Label(new Rect(Screen.width * 0.7f, Screen.height / 10 * 7f, Screen.width * 0.14f, Screen.height * 0.8f), "Name");
+			breedNome = GUI.TextField(new Rect(Screen.width * 0.64f, Screen.height / 10 * 6.7f, Screen.width * 0.35f, Screen.height * 0.09f), breedNome, 14);
 			breedHorse.nome = breedNome;
 		}
-		GUI.Box(new Rect((float)(Screen.width / 10) * 0.6f, (float)(Screen.height / 10) * 7.8f, (float)(Screen.width / 10) * 8.6f, (float)(Screen.height / 10) * 0.8f), string.Empty);
+		GUI.Box(new Rect(Screen.width / 10 * 0.6f, Screen.height / 10 * 7.8f, Screen.width / 10 * 8.6f, Screen.height / 10 * 0.8f), string.Empty);
 		if (estado < 2)
 		{
-			GUI.Box(new Rect((float)(Screen.width / 10) * 0.6f, (float)(Screen.height / 10) * 8.7f, (float)(Screen.width / 10) * 2.1f, (float)(Screen.height / 10) * 0.8f), groupLabel);
+			GUI.Box(new Rect(Screen.width / 10 * 0.6f, Screen.height / 10 * 8.7f, Screen.width / 10 * 2.1f, Screen.height / 10 * 0.8f), groupLabel);
 		}
-		GUI.Label(new Rect((float)(Screen.width / 10) * 0.4f, (float)(Screen.height / 10) * 1.5f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), nome);
-		GUI.Label(new Rect((float)(Screen.width / 10) * 0.4f, (float)(Screen.height / 10) * 2.35f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), genero);
-		GUI.Box(new Rect((float)(Screen.width / 10) * 7.4f, (float)(Screen.height / 10) * 0.1f, (float)(Screen.width / 10) * 2.6f, (float)(Screen.height / 10) * 0.8f), "Cash:$" + GameData.Instance.userData.playerData.cash);
+		GUI.Label(new Rect(Screen.width / 10 * 0.4f, Screen.height / 10 * 1.5f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), nome);
+		GUI.Label(new Rect(Screen.width / 10 * 0.4f, Screen.height / 10 * 2.35f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), genero);
+		GUI.Box(new Rect(Screen.width / 10 * 7.4f, Screen.height / 10 * 0.1f, Screen.width / 10 * 2.6f, Screen.height / 10 * 0.8f), "Cash:$" + GameData.Instance.userData.playerData.cash);
 		string str = "Breed:$";
 		if (GameData.Instance.numBreeds == 0)
 		{
 			str = "breed 1:$";
 		}
-		GUI.Box(new Rect((float)(Screen.width / 10) * 7.4f, (float)(Screen.height / 10) * 1.2f, (float)(Screen.width / 10) * 2.6f, (float)(Screen.height / 10) * 0.8f), str + valorBreed);
-		GUI.Box(new Rect((float)(Screen.width / 10) * 7.4f, (float)(Screen.height / 10) * 2f, (float)(Screen.width / 10) * 2.6f, (float)(Screen.height / 10) * 0.8f), "F. rent:$" + valorFemale);
-		GUI.Box(new Rect((float)(Screen.width / 10) * 7.4f, (float)(Screen.height / 10) * 2.8f, (float)(Screen.width / 10) * 2.6f, (float)(Screen.height / 10) * 0.8f), "M. rent:$" + valorMale);
-		GUI.Box(new Rect((float)(Screen.width / 10) * 7.4f, (float)(Screen.height / 10) * 4f, (float)(Screen.width / 10) * 2.6f, (float)(Screen.height / 10) * 0.8f), "Total :$" + valorTotal);
+		GUI.Box(new Rect(Screen.width / 10 * 7.4f, Screen.height / 10 * 1.2f, Screen.width / 10 * 2.6f, Screen.height / 10 * 0.8f), str + valorBreed);
+		GUI.Box(new Rect(Screen.width / 10 * 7.4f, Screen.height / 10 * 2f, Screen.width / 10 * 2.6f, Screen.height / 10 * 0.8f), "F. rent:$" + valorFemale);
+		GUI.Box(new Rect(Screen.width / 10 * 7.4f, Screen.height / 10 * 2.8f, Screen.width / 10 * 2.6f, Screen.height / 10 * 0.8f), "M. rent:$" + valorMale);
+		GUI.Box(new Rect(Screen.width / 10 * 7.4f, Screen.height / 10 * 4f, Screen.width / 10 * 2.6f, Screen.height / 10 * 0.8f), "Total :$" + valorTotal);
 		if (estado < 2)
 		{
-			if (GUI.Button(new Rect((float)(Screen.width / 10) * 2.7f, (float)(Screen.height / 10) * 8.7f, (float)(Screen.width / 10) * 2f, (float)(Screen.height / 10) * 0.8f), (Texture)btnsetaR))
+			if (GUI.Button(new Rect(Screen.width / 10 * 2.7f, Screen.height / 10 * 8.7f, Screen.width / 10 * 2f, Screen.height / 10 * 0.8f), btnsetaR))
 			{
-				((Component)this).audio.Play();
+				audio.Play();
 				// The group button steps downward; SetGroup wraps 1 to maxGroup.
 				SetGroup(groupSel - 1);
 				GetDataFromHorse(1);
 			}
 		}
-		GUI.Label(new Rect((float)(Screen.width / 10) * 1.5f, (float)(Screen.height / 10) * 7.8f, (float)(Screen.width / 10) * 7.5f, (float)(Screen.height / 10) * 0.8f), msg);
-		if (GUI.Button(new Rect((float)(Screen.width / 10) * 5.3f, (float)(Screen.height / 10) * 8.7f, (float)(Screen.width / 10) * 1.8f, (float)(Screen.height / 10) * 0.8f), "Cancel"))
+		GUI.Label(new Rect(Screen.width / 10 * 1.5f, Screen.height / 10 * 7.8f, Screen.width / 10 * 7.5f, Screen.height / 10 * 0.8f), msg);
+		if (GUI.Button(new Rect(Screen.width / 10 * 5.3f, Screen.height / 10 * 8.7f, Screen.width / 10 * 1.8f, Screen.height / 10 * 0.8f), "Cancel"))
 		{
-			((Component)this).audio.Play();
+			audio.Play();
 			Application.LoadLevel("Scene_Farm");
 		}
 		// Without the full version the OK button is not drawn, so the flow cannot advance. Cash
 		// and the horse-limit check happen before any state change.
-		if (GameData.GetInstance().isFull == fullVersion && GUI.Button(new Rect((float)(Screen.width / 10) * 7.4f, (float)(Screen.height / 10) * 8.7f, (float)(Screen.width / 10) * 1.8f, (float)(Screen.height / 10) * 0.8f), btnOkLabel))
+		if (GameData.GetInstance().isFull == fullVersion && GUI.Button(new Rect(Screen.width / 10 * 7.4f, Screen.height / 10 * 8.7f, Screen.width / 10 * 1.8f, Screen.height / 10 * 0.8f), btnOkLabel))
 		{
 			if (valorTotal > GameData.Instance.userData.playerData.cash)
 			{
@@ -616,7 +613,7 @@ public class Scene_Breed : MonoBehaviour
 			}
 			else
 			{
-				((Component)this).audio.Play();
+				audio.Play();
 				if (estado == 0)
 				{
 					SetEstado(1);
@@ -627,12 +624,12 @@ public class Scene_Breed : MonoBehaviour
 				}
 				else if (estado == 2)
 				{
-					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(mare, null))
+					if (mare == null)
 					{
 						msg = "Female not defined";
 						return;
 					}
-					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(stallion, null))
+					if (stallion == null)
 					{
 						msg = "Male not defined";
 						return;
@@ -669,34 +666,34 @@ public class Scene_Breed : MonoBehaviour
 		}
 		if (estado < 2)
 		{
-			if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.65f, (float)Screen.width * 0.07f, (float)Screen.height * 0.09f), (Texture)btnsetaL))
+			if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.65f, Screen.width * 0.07f, Screen.height * 0.09f), btnsetaL))
 			{
-				((Component)this).audio.Play();
+				audio.Play();
 				idxCorrent--;
 				GetDataFromHorse(-1);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.9f, (float)Screen.height * 0.65f, (float)Screen.width * 0.07f, (float)Screen.height * 0.09f), (Texture)btnsetaR))
+			if (GUI.Button(new Rect(Screen.width * 0.9f, Screen.height * 0.65f, Screen.width * 0.07f, Screen.height * 0.09f), btnsetaR))
 			{
-				((Component)this).audio.Play();
+				audio.Play();
 				idxCorrent++;
 				GetDataFromHorse(1);
 			}
 		}
-		GUI.BeginGroup(new Rect((float)(Screen.width / 10) * 0.4f, (float)(Screen.height / 10) * 3.4f, (float)(Screen.width / 10) * 4f, (float)(Screen.height / 10) * 7f));
-		GUI.Box(new Rect((float)(Screen.width / 10) * 0f, (float)(Screen.height / 10) * 0f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), string.Empty + raca);
+		GUI.BeginGroup(new Rect(Screen.width / 10 * 0.4f, Screen.height / 10 * 3.4f, Screen.width / 10 * 4f, Screen.height / 10 * 7f));
+		GUI.Box(new Rect(Screen.width / 10 * 0f, Screen.height / 10 * 0f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), string.Empty + raca);
 		if (estado < 2)
 		{
-			GUI.Box(new Rect((float)(Screen.width / 10) * 0f, (float)(Screen.height / 10) * 0.8f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), "Push: " + push);
-			GUI.Box(new Rect((float)(Screen.width / 10) * 0f, (float)(Screen.height / 10) * 1.6f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), "Vital.: " + vita);
-			GUI.Box(new Rect((float)(Screen.width / 10) * 0f, (float)(Screen.height / 10) * 2.4f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), "Resist: " + resit);
-			GUI.Box(new Rect((float)(Screen.width / 10) * 0f, (float)(Screen.height / 10) * 3.2f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), "Value: " + preco);
+			GUI.Box(new Rect(Screen.width / 10 * 0f, Screen.height / 10 * 0.8f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), "Push: " + push);
+			GUI.Box(new Rect(Screen.width / 10 * 0f, Screen.height / 10 * 1.6f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), "Vital.: " + vita);
+			GUI.Box(new Rect(Screen.width / 10 * 0f, Screen.height / 10 * 2.4f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), "Resist: " + resit);
+			GUI.Box(new Rect(Screen.width / 10 * 0f, Screen.height / 10 * 3.2f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), "Value: " + preco);
 		}
 		else
 		{
-			GUI.Box(new Rect((float)(Screen.width / 10) * 0f, (float)(Screen.height / 10) * 0.8f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), "Push: ???");
-			GUI.Box(new Rect((float)(Screen.width / 10) * 0f, (float)(Screen.height / 10) * 1.6f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), "Vital.: ??? ");
-			GUI.Box(new Rect((float)(Screen.width / 10) * 0f, (float)(Screen.height / 10) * 2.4f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), "Resist: ???");
-			GUI.Box(new Rect((float)(Screen.width / 10) * 0f, (float)(Screen.height / 10) * 3.2f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 0.8f), "Value: ???");
+			GUI.Box(new Rect(Screen.width / 10 * 0f, Screen.height / 10 * 0.8f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), "Push: ???");
+			GUI.Box(new Rect(Screen.width / 10 * 0f, Screen.height / 10 * 1.6f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), "Vital.: ??? ");
+			GUI.Box(new Rect(Screen.width / 10 * 0f, Screen.height / 10 * 2.4f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), "Resist: ???");
+			GUI.Box(new Rect(Screen.width / 10 * 0f, Screen.height / 10 * 3.2f, Screen.width / 10 * 3f, Screen.height / 10 * 0.8f), "Value: ???");
 		}
 		GUI.EndGroup();
 	}
@@ -780,12 +777,12 @@ public class Scene_Breed : MonoBehaviour
 
 	private void DoBreed()
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(mare, null))
+		if (mare == null)
 		{
 			msg = "Female not defined";
 			return;
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(stallion, null))
+		if (stallion == null)
 		{
 			msg = "Male not defined";
 			return;
@@ -809,7 +806,7 @@ public class Scene_Breed : MonoBehaviour
 		// itself bred (paiId > 0) adds 3 to the result.
 		if (UnityEngine.Random.Range(0, 10) >= 5)
 		{
-			value = (int)((float)stallion.push + (float)delta);
+			value = (int)(stallion.push + delta);
 			if (stallion.paiId > 0)
 			{
 				value += 3;
@@ -817,7 +814,7 @@ public class Scene_Breed : MonoBehaviour
 		}
 		else
 		{
-			value = (int)((float)mare.push + (float)delta);
+			value = (int)(mare.push + delta);
 			if (mare.paiId > 0)
 			{
 				value += 3;
@@ -828,7 +825,7 @@ public class Scene_Breed : MonoBehaviour
 		delta = UnityEngine.Random.Range(2, 9) - 8;
 		if (UnityEngine.Random.Range(0, 10) >= 5)
 		{
-			value = (int)((float)stallion.vitalidade + (float)delta);
+			value = (int)(stallion.vitalidade + delta);
 			if (stallion.paiId > 0)
 			{
 				value += 3;
@@ -836,7 +833,7 @@ public class Scene_Breed : MonoBehaviour
 		}
 		else
 		{
-			value = (int)((float)mare.vitalidade + (float)delta);
+			value = (int)(mare.vitalidade + delta);
 			if (mare.paiId > 0)
 			{
 				value += 3;
@@ -847,7 +844,7 @@ public class Scene_Breed : MonoBehaviour
 		delta = UnityEngine.Random.Range(0, 9) - 9;
 		if (UnityEngine.Random.Range(0, 10) >= 5)
 		{
-			value = (int)((float)stallion.resistencia + (float)delta);
+			value = (int)(stallion.resistencia + delta);
 			if (stallion.paiId > 0)
 			{
 				value += 3;
@@ -855,7 +852,7 @@ public class Scene_Breed : MonoBehaviour
 		}
 		else
 		{
-			value = (int)((float)mare.resistencia + (float)delta);
+			value = (int)(mare.resistencia + delta);
 			if (mare.paiId > 0)
 			{
 				value += 3;
@@ -864,12 +861,12 @@ public class Scene_Breed : MonoBehaviour
 		breedHorse.resistencia = value;
 		// Push decides which market group the foal joins: above -10 goes to group 1, from -14 up
 		// to -10 to group 2, and -14 or below to group 3.
-		if (!((double)breedHorse.push <= -10.0))
+		if (!(breedHorse.push <= -10.0))
 		{
 			breedHorse.grupo = 1;
 			GameData.Instance.cavalosG1.Push(breedHorse);
 		}
-		else if (!((double)breedHorse.push <= -14.0))
+		else if (!(breedHorse.push <= -14.0))
 		{
 			breedHorse.grupo = 2;
 			GameData.Instance.cavalosG2.Push(breedHorse);

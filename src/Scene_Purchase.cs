@@ -230,8 +230,8 @@ public class Scene_Purchase : MonoBehaviour
 		{
 			GUI.skin = customSkin;
 		}
-		GUI.DrawTexture(new Rect(((float)Screen.width) * 0.05f, ((float)Screen.height) * 0.01f, ((float)Screen.width) * 0.9f, ((float)Screen.height) * 0.08f), headtexture);
-		GUI.DrawTexture(new Rect(((float)Screen.width) * 0.05f, ((float)Screen.height) * 0.12f, ((float)Screen.width) * 0.3398f, ((float)Screen.height) * 0.726f), boxtexture);
+		GUI.DrawTexture(new Rect(Screen.width * 0.05f, Screen.height * 0.01f, Screen.width * 0.9f, Screen.height * 0.08f), headtexture);
+		GUI.DrawTexture(new Rect(Screen.width * 0.05f, Screen.height * 0.12f, Screen.width * 0.3398f, Screen.height * 0.726f), boxtexture);
 		Color tempC = GUI.color;
 		GUI.color = Color.black;
 		GUI.Label(new Rect(((float)Screen.width / 10) * 4.5f, ((float)Screen.height / 10) * 0.1f, ((float)Screen.width / 10) * 2, ((float)Screen.height / 10) * 0.8f), "Buy Horse");
@@ -265,35 +265,35 @@ public class Scene_Purchase : MonoBehaviour
 				Application.LoadLevel("Scene_farm");
 			}
 		}
-		if (GUI.Button(new Rect(((float)Screen.width) * 0.4f, ((float)Screen.height) * 0.5f, ((float)Screen.width) * 0.06f, ((float)Screen.height) * 0.08f), btnsetaL))
+		if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.5f, Screen.width * 0.06f, Screen.height * 0.08f), btnsetaL))
 		{
 			audio.Play();
 			idxCorrent--;
 			GetDataFromHorse(-1);
 		}
-		if (GUI.Button(new Rect(((float)Screen.width) * 0.9f, ((float)Screen.height) * 0.5f, ((float)Screen.width) * 0.06f, ((float)Screen.height) * 0.08f), btnsetaR))
+		if (GUI.Button(new Rect(Screen.width * 0.9f, Screen.height * 0.5f, Screen.width * 0.06f, Screen.height * 0.08f), btnsetaR))
 		{
 			audio.Play();
 			idxCorrent++;
 			GetDataFromHorse(1);
 		}
-		GUI.BeginGroup(new Rect(((float)Screen.width) * 0.09f, ((float)Screen.height) * 0.16f, ((float)Screen.width) * 0.31f, ((float)Screen.height) * 0.74f));
-		GUI.Box(new Rect(0, 0, ((float)Screen.width) * 0.1757f, ((float)Screen.height) * 0.0707f), groupLabel);
+		GUI.BeginGroup(new Rect(Screen.width * 0.09f, Screen.height * 0.16f, Screen.width * 0.31f, Screen.height * 0.74f));
+		GUI.Box(new Rect(0, 0, Screen.width * 0.1757f, Screen.height * 0.0707f), groupLabel);
 		// Only a right arrow is drawn here, and it steps the group number down: 3, 2, 1, then back
 		// to 3.
-		if (GUI.Button(new Rect(((float)Screen.width) * 0.19f, 0, ((float)Screen.width) * 0.0707f, ((float)Screen.height) * 0.0707f), btnsetaR))
+		if (GUI.Button(new Rect(Screen.width * 0.19f, 0, Screen.width * 0.0707f, Screen.height * 0.0707f), btnsetaR))
 		{
 			audio.Play();
 			SetGroup(groupSel - 1);
 			GetDataFromHorse(1);
 		}
-		GUI.Label(new Rect(0, (((float)Screen.height) * 0.1f), ((float)Screen.width) * 0.26f, ((float)Screen.height) * 0.07f), nome);
-		GUI.Label(new Rect(0, (((float)Screen.height) * 0.18f), ((float)Screen.width) * 0.26f, ((float)Screen.height) * 0.07f), genero);
-		GUI.Box(new Rect(0, (((float)Screen.height) * 0.26f), ((float)Screen.width) * 0.26f, ((float)Screen.height) * 0.07f), "" + raca);
-		GUI.Box(new Rect(0, (((float)Screen.height) * 0.34f), ((float)Screen.width) * 0.26f, ((float)Screen.height) * 0.07f), "Push:  " + push);
-		GUI.Box(new Rect(0, (((float)Screen.height) * 0.42f), ((float)Screen.width) * 0.26f, ((float)Screen.height) * 0.07f), "Vital.:  " + vita);
-		GUI.Box(new Rect(0, (((float)Screen.height) * 0.5f), ((float)Screen.width) * 0.26f, ((float)Screen.height) * 0.07f), "Resist:  " + resit);
-		GUI.Box(new Rect(0, (((float)Screen.height) * 0.58f), ((float)Screen.width) * 0.26f, ((float)Screen.height) * 0.07f), "Value:  " + preco);
+		GUI.Label(new Rect(0, (Screen.height * 0.1f), Screen.width * 0.26f, Screen.height * 0.07f), nome);
+		GUI.Label(new Rect(0, (Screen.height * 0.18f), Screen.width * 0.26f, Screen.height * 0.07f), genero);
+		GUI.Box(new Rect(0, (Screen.height * 0.26f), Screen.width * 0.26f, Screen.height * 0.07f), "" + raca);
+		GUI.Box(new Rect(0, (Screen.height * 0.34f), Screen.width * 0.26f, Screen.height * 0.07f), "Push:  " + push);
+		GUI.Box(new Rect(0, (Screen.height * 0.42f), Screen.width * 0.26f, Screen.height * 0.07f), "Vital.:  " + vita);
+		GUI.Box(new Rect(0, (Screen.height * 0.5f), Screen.width * 0.26f, Screen.height * 0.07f), "Resist:  " + resit);
+		GUI.Box(new Rect(0, (Screen.height * 0.58f), Screen.width * 0.26f, Screen.height * 0.07f), "Value:  " + preco);
 		GUI.EndGroup();
 	}
 	
@@ -306,8 +306,8 @@ public class Scene_Purchase : MonoBehaviour
 		// An empty msg hides the box; GetDataFromHorse clears it on every browse.
 		if (msg != string.Empty)
 		{
-			GUI.Box(new Rect(((float)Screen.width) * 0.40f, ((float)Screen.height) * 0.77f, ((float)Screen.width) * 0.5f, ((float)Screen.height) * 0.08f), string.Empty);
-			GUI.Label(new Rect(((float)Screen.width) * 0.42f, ((float)Screen.height) * 0.77f, ((float)Screen.width) * 0.48f, ((float)Screen.height) * 0.08f), msg);
+			GUI.Box(new Rect(Screen.width * 0.40f, Screen.height * 0.77f, Screen.width * 0.5f, Screen.height * 0.08f), string.Empty);
+			GUI.Label(new Rect(Screen.width * 0.42f, Screen.height * 0.77f, Screen.width * 0.48f, Screen.height * 0.08f), msg);
 		}
 	}
 	

@@ -72,7 +72,7 @@ public class Scene_Ranking : MonoBehaviour
 		Rect myScrollViewer = new Rect(((float)Screen.width / 10) * 0.1f, ((float)Screen.height / 10) * 1.1f, ((float)Screen.width / 10) * 9, ((float)Screen.height / 10) * 7);
 		// Each row is 0.7 of a tenth of the screen height, so 20 horses need 14 tenths, more than
 		// the visible 7, and the view scrolls.
-		Rect myContent = new Rect(0, 0, ((float)Screen.width / 10) * 8.5f, ((float)Screen.height / 10) * (((float)arCavalos.length) * 0.7f));
+		Rect myContent = new Rect(0, 0, ((float)Screen.width / 10) * 8.5f, ((float)Screen.height / 10) * (arCavalos.length * 0.7f));
 		// Negative when every row fits, which pins touch scrolling at that value.
 		float maxScrollView = myContent.height - myScrollViewer.height;
 		this.scrollVec = GUI.BeginScrollView(myScrollViewer, this.scrollVec, myContent);

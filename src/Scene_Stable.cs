@@ -67,7 +67,6 @@ public class Scene_Stable : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        Scene_Stable scene_Stable = this;
         if (GameData.Instance.isIpad3)
             GUI.skin = this.customSkin32;
         else
@@ -77,7 +76,7 @@ public class Scene_Stable : MonoBehaviour
                 GUI.skin = this.customSkin;
         // Lazy setup on the first OnGUI call, after Awake and Start have run; cavalos also acts as
         // the "ready" flag that Update checks before moving.
-        if (object.ReferenceEquals(this.cavalos, null))
+        if (this.cavalos == null)
         {
             this.msg = string.Empty;
             this.isMoving = false;
@@ -94,24 +93,24 @@ public class Scene_Stable : MonoBehaviour
             this.cavalos.push(this.horse10);
             this.SetHorses();
         }
-        GUI.DrawTexture(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.01f, (float)Screen.width * 0.9f, (float)Screen.height * 0.08f), this.headtexture);
-        GUI.DrawTexture(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.12f, (float)Screen.width * 0.3398f, (float)Screen.height * 0.64f), this.boxtexture);
+        GUI.DrawTexture(new Rect(Screen.width * 0.05f, Screen.height * 0.01f, Screen.width * 0.9f, Screen.height * 0.08f), this.headtexture);
+        GUI.DrawTexture(new Rect(Screen.width * 0.05f, Screen.height * 0.12f, Screen.width * 0.3398f, Screen.height * 0.64f), this.boxtexture);
         Color color = GUI.color;
         GUI.color = Color.black;
-        GUI.Label(new Rect((float)Screen.width / 10f * 4.6f, (float)Screen.height / 10f * 0.1f, (float)Screen.width / 10f * 2f, (float)Screen.height / 10f * 0.8f), "My Horses");
+        GUI.Label(new Rect(Screen.width / 10f * 4.6f, Screen.height / 10f * 0.1f, Screen.width / 10f * 2f, Screen.height / 10f * 0.8f), "My Horses");
         GUI.color = color;
-        GUI.Box(new Rect((float)Screen.width / 10f * 7f, (float)Screen.height / 10f * 1.2f, (float)Screen.width / 10f * 2.5f, (float)Screen.height / 10f * 0.8f), RuntimeServices.op_Addition("Cash: $", (object)GameData.Instance.userData.playerData.cash));
-        GUI.Box(new Rect((float)Screen.width * 0.09f, (float)Screen.height * 0.16f, (float)Screen.width * 0.26f, (float)Screen.height * 0.08f), this.nome);
-        scene_Stable.GuiMsg();
+        GUI.Box(new Rect(Screen.width / 10f * 7f, Screen.height / 10f * 1.2f, Screen.width / 10f * 2.5f, Screen.height / 10f * 0.8f), RuntimeServices.op_Addition("Cash: $", GameData.Instance.userData.playerData.cash));
+        GUI.Box(new Rect(Screen.width * 0.09f, Screen.height * 0.16f, Screen.width * 0.26f, Screen.height * 0.08f), this.nome);
+        this.GuiMsg();
         // In state 0 this button just leaves; in state 1 it is "Confirm", and the sale is saved
         // before the scene changes so the sold horse is not loaded back.
-        if (GUI.Button(new Rect((float)(Screen.width / 10f * 7), (float)Screen.height / 10f * 8.6f, (float)(Screen.width / 10f * 2), (float)Screen.height / 10f * 0.8f), this.btnOkLabel))
+        if (GUI.Button(new Rect(Screen.width / 10f * 7, Screen.height / 10f * 8.6f, Screen.width / 10f * 2, Screen.height / 10f * 0.8f), this.btnOkLabel))
         {
             this.audio.Play();
             if (this.estadoUI == 0)
                 Application.LoadLevel("Scene_Farm");
             else
-                if (!object.ReferenceEquals(this.cavaloCorrent, null))
+                if (this.cavaloCorrent != null)
                 {
                     GameData.Instance.userData.playerData.SellHorse(this.cavaloCorrent);
                     GameData.Instance.SaveData();
@@ -120,11 +119,11 @@ public class Scene_Stable : MonoBehaviour
         }
         // In state 0 this starts the sale after the checks; in state 1 the same button is "Cancel"
         // and returns to state 0, which clears the prompt.
-        if (GUI.Button(new Rect((float)Screen.width / 10f * 0.8f, (float)Screen.height / 10f * 8.6f, (float)(Screen.width / 10f * 3), (float)Screen.height / 10f * 0.8f), this.btnSellLabel))
+        if (GUI.Button(new Rect(Screen.width / 10f * 0.8f, Screen.height / 10f * 8.6f, Screen.width / 10f * 3, Screen.height / 10f * 0.8f), this.btnSellLabel))
         {
             this.audio.Play();
             if (this.estadoUI == 0)
-                if (object.ReferenceEquals(this.cavaloCorrent, null))
+                if (this.cavaloCorrent == null)
                 {
                     this.msg = "Horse is not selected";
                 }
@@ -142,9 +141,9 @@ public class Scene_Stable : MonoBehaviour
                 this.SetEstado(0);
         }
         // Breeding is hidden while a sale is awaiting confirmation.
-        if (this.estadoUI == 0 && GUI.Button(new Rect((float)Screen.width / 10f * 3.9f, (float)Screen.height / 10f * 8.6f, (float)(Screen.width / 10f * 3), (float)Screen.height / 10f * 0.8f), "Breeding"))
+        if (this.estadoUI == 0 && GUI.Button(new Rect(Screen.width / 10f * 3.9f, Screen.height / 10f * 8.6f, Screen.width / 10f * 3, Screen.height / 10f * 0.8f), "Breeding"))
             Application.LoadLevel("Scene_Breed");
-        if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.5f, (float)Screen.width * 0.06f, (float)Screen.height * 0.08f), this.btnsetaL))
+        if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.5f, Screen.width * 0.06f, Screen.height * 0.08f), this.btnsetaL))
         {
             this.audio.Play();
             // The index is clamped to 0..horseLimit-1; the selection itself changes only when
@@ -155,7 +154,7 @@ public class Scene_Stable : MonoBehaviour
                 this.isMoving = true;
             }
         }
-        if (GUI.Button(new Rect((float)Screen.width * 0.9f, (float)Screen.height * 0.5f, (float)Screen.width * 0.06f, (float)Screen.height * 0.08f), this.btnsetaR))
+        if (GUI.Button(new Rect(Screen.width * 0.9f, Screen.height * 0.5f, Screen.width * 0.06f, Screen.height * 0.08f), this.btnsetaR))
         {
             this.audio.Play();
             if (this.idxCorrent < this.horseLimit - 1)
@@ -164,34 +163,34 @@ public class Scene_Stable : MonoBehaviour
                 this.isMoving = true;
             }
         }
-        GUI.BeginGroup(new Rect((float)Screen.width * 0.09f, (float)Screen.height * 0.24f, (float)Screen.width * 0.31f, (float)Screen.height * 0.74f));
+        GUI.BeginGroup(new Rect(Screen.width * 0.09f, Screen.height * 0.24f, Screen.width * 0.31f, Screen.height * 0.74f));
         // The stats panel is drawn only when the current stall holds a horse; an empty stall shows
         // a blank panel.
-        if (!object.ReferenceEquals(this.cavaloCorrent, null))
+        if (this.cavaloCorrent != null)
         {
-            GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 0), (float)Screen.width * 0.26f, (float)(Screen.height / 10 * 1)), RuntimeServices.op_Addition(string.Empty, (object)this.raca));
-            GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 1), (float)Screen.width * 0.26f, (float)(Screen.height / 10 * 1)), RuntimeServices.op_Addition("Push: ", (object)this.push));
+            GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 0, Screen.width * 0.26f, Screen.height / 10 * 1), RuntimeServices.op_Addition(string.Empty, this.raca));
+            GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 1, Screen.width * 0.26f, Screen.height / 10 * 1), RuntimeServices.op_Addition("Push: ", this.push));
             if (this.cavaloCorrent.pushPlus > 0)
             {
                 GUI.contentColor = Color.green;
-                GUI.Label(new Rect((float)Screen.width * 0.18f, (float)(Screen.height / 10 * 1), (float)Screen.width * 0.1f, (float)(Screen.height / 10 * 1)), RuntimeServices.op_Addition("+", (object)this.cavaloCorrent.pushPlus));
+                GUI.Label(new Rect(Screen.width * 0.18f, Screen.height / 10 * 1, Screen.width * 0.1f, Screen.height / 10 * 1), RuntimeServices.op_Addition("+", this.cavaloCorrent.pushPlus));
                 GUI.contentColor = Color.white;
             }
-            GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 2), (float)Screen.width * 0.26f, (float)(Screen.height / 10 * 1)), RuntimeServices.op_Addition("Vital.: ", (object)this.vita));
+            GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 2, Screen.width * 0.26f, Screen.height / 10 * 1), RuntimeServices.op_Addition("Vital.: ", this.vita));
             if (this.cavaloCorrent.vitalidadePlus > 0)
             {
                 GUI.contentColor = Color.green;
-                GUI.Label(new Rect((float)Screen.width * 0.18f, (float)(Screen.height / 10 * 2), (float)Screen.width * 0.1f, (float)(Screen.height / 10 * 1)), RuntimeServices.op_Addition("+", (object)this.cavaloCorrent.vitalidadePlus));
+                GUI.Label(new Rect(Screen.width * 0.18f, Screen.height / 10 * 2, Screen.width * 0.1f, Screen.height / 10 * 1), RuntimeServices.op_Addition("+", this.cavaloCorrent.vitalidadePlus));
                 GUI.contentColor = Color.white;
             }
-            GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 3), (float)Screen.width * 0.26f, (float)(Screen.height / 10 * 1)), RuntimeServices.op_Addition("Resist:", (object)this.resit));
+            GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 3, Screen.width * 0.26f, Screen.height / 10 * 1), RuntimeServices.op_Addition("Resist:", this.resit));
             if (this.cavaloCorrent.resistenciaPlus > 0)
             {
                 GUI.contentColor = Color.green;
-                GUI.Label(new Rect((float)Screen.width * 0.18f, (float)(Screen.height / 10 * 3), (float)Screen.width * 0.1f, (float)(Screen.height / 10 * 1)), RuntimeServices.op_Addition("+", (object)this.cavaloCorrent.resistenciaPlus));
+                GUI.Label(new Rect(Screen.width * 0.18f, Screen.height / 10 * 3, Screen.width * 0.1f, Screen.height / 10 * 1), RuntimeServices.op_Addition("+", this.cavaloCorrent.resistenciaPlus));
                 GUI.contentColor = Color.white;
             }
-            GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 4), (float)Screen.width * 0.26f, (float)(Screen.height / 10 * 1)), RuntimeServices.op_Addition("Value: ", (object)this.preco));
+            GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 4, Screen.width * 0.26f, Screen.height / 10 * 1), RuntimeServices.op_Addition("Value: ", this.preco));
         }
         GUI.EndGroup();
     }
@@ -261,9 +260,9 @@ public class Scene_Stable : MonoBehaviour
         this.preco = this.cavaloCorrent.GetValorVenda();
         // Stored stats are percentage bonuses over the game-wide base values, so the base is
         // scaled by 100 + bonus; vitality is further multiplied by 100 for display.
-        this.vita = GameUtil.GetValorFromPercent(GameData.Instance.vitalidadeBase, (float)(100 + this.vita)) * 100f;
-        this.resit = GameUtil.GetValorFromPercent(GameData.Instance.resistenciaBase, (float)(100 + this.resit));
-        this.push = GameUtil.GetValorFromPercent(GameData.Instance.pushMaxBase, (float)(100 + this.push));
+        this.vita = GameUtil.GetValorFromPercent(GameData.Instance.vitalidadeBase, 100 + this.vita) * 100f;
+        this.resit = GameUtil.GetValorFromPercent(GameData.Instance.resistenciaBase, 100 + this.resit);
+        this.push = GameUtil.GetValorFromPercent(GameData.Instance.pushMaxBase, 100 + this.push);
         int maxAtt = GameUtil.GetMaxAtt(this.cavaloCorrent);
         int attTotal = GameUtil.GetAttTotal(this.cavaloCorrent);
         // When the attribute total is below the horse's maximum, the gap is shown as points still
@@ -271,7 +270,7 @@ public class Scene_Stable : MonoBehaviour
         if (attTotal < maxAtt)
         {
             int remaining = maxAtt - attTotal;
-            this.msg = RuntimeServices.op_Addition(RuntimeServices.op_Addition("This horse can get ", (object)remaining.ToString()), " attribute pts. in training");
+            this.msg = RuntimeServices.op_Addition(RuntimeServices.op_Addition("This horse can get ", remaining.ToString()), " attribute pts. in training");
         }
         else
         {
@@ -288,7 +287,6 @@ public class Scene_Stable : MonoBehaviour
         this.playerHorses = GameData.Instance.userData.playerData.GetHorses();
         // Every stall shares horse1's starting height, which is read before any model is moved.
         this.yOriginal = this.horse1.position.y;
-        MyGCManager myGCManager;
         Vector3 position;
         position = this.horse1.position;
         position.y = 1000f;
@@ -372,7 +370,7 @@ public class Scene_Stable : MonoBehaviour
             // not on every visit with five or more horses.
             if (!PlayerPrefs.HasKey("avc5horses"))
             {
-                myGCManager = new MyGCManager();
+                MyGCManager myGCManager = new MyGCManager();
                 myGCManager.SetAchievementToSend(5);
                 PlayerPrefs.SetInt("avc5horses", 1);
             }
@@ -449,8 +447,8 @@ public class Scene_Stable : MonoBehaviour
         // The message strip is drawn only while there is text, so setting msg to empty hides it.
         if (this.msg != string.Empty)
         {
-            GUI.Box(new Rect((float)Screen.width * 0.08f, (float)Screen.height * 0.77f, (float)Screen.width * 0.8f, (float)Screen.height * 0.08f), string.Empty);
-            GUI.Label(new Rect((float)Screen.width * 0.085f, (float)Screen.height * 0.77f, (float)Screen.width * 0.75f, (float)Screen.height * 0.08f), this.msg);
+            GUI.Box(new Rect(Screen.width * 0.08f, Screen.height * 0.77f, Screen.width * 0.8f, Screen.height * 0.08f), string.Empty);
+            GUI.Label(new Rect(Screen.width * 0.085f, Screen.height * 0.77f, Screen.width * 0.75f, Screen.height * 0.08f), this.msg);
         }
     }
     /// <summary>
@@ -527,21 +525,20 @@ public class Scene_Stable : MonoBehaviour
     }
     public virtual void Update()
     {
-        Scene_Stable scene_Stable = this;
         if (this.isMoving)
         {
-            if (object.ReferenceEquals(this.cavalos, null))
+            if (this.cavalos == null)
                 return;
             // Eases toward the target by a fixed fraction of the remaining distance each frame: at
             // 60 fps it moves 2/60 of the gap, e.g. about 0.6 of an 18-unit gap.
-            float distance = scene_Stable.GetTargetX() - this.transform.position.x;
+            float distance = this.GetTargetX() - this.transform.position.x;
             float newX = this.transform.position.x + distance * (Time.deltaTime * 2f);
             Vector3 position = this.transform.position;
             position.x = newX;
             this.transform.position = position;
             // Within 0.5 units the slide counts as done, and the stats switch to the newly centred
             // horse.
-            if ((double)distance <= -0.5 || (double)distance >= 0.5)
+            if (distance <= -0.5 || distance >= 0.5)
                 return;
             this.isMoving = false;
             this.SetHorseCorrent(this.idxCorrent);

@@ -14,7 +14,7 @@ public class Triangles : MonoBehaviour {
 		if(meshes==null) return false;
 		
 		foreach(Mesh m in meshes) {
-			if((Mesh)null==m) return false;
+			if(null==m) return false;
 		}
 		return true;
 	}
@@ -26,7 +26,7 @@ public class Triangles : MonoBehaviour {
 		if(null==meshes) return;
 		
 		for(int i=0;i<meshes.Length;i++) {
-			if((Mesh)null!=meshes[i]) {
+			if(null!=meshes[i]) {
 				DestroyImmediate(meshes[i]);
 				meshes[i] = null;
 			}

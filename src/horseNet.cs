@@ -621,8 +621,6 @@ public class horseNet : MonoBehaviour{
         GUI.EndGroup();
 
 
-        HorseData saveCavalo;
-        int cAposta;	
         float aalpha = 0.9f;
         Color tempColor = GUI.backgroundColor;
         tempColor.a = aalpha;
